@@ -1,0 +1,45 @@
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Provider;
+using GARSAREL.Framework.XamarinSqLite.Interface;
+using Location = Xamarin.Essentials.Location;
+
+namespace NorviMex.Droid.Implementations
+{
+    public class Mock : IMockLocation
+    {
+        /// <summary>
+        /// Copies the Xamarin.Essentials fields into a native Location so the platform check can
+        /// read them.
+        /// </summary>
+        public bool IsMockLocation(Location location)
+        {
+            bool isMock = false;
+            Context context = Application.Context;
+            var returnLocation = new Android.Locations.Location("");
+            returnLocation.Latitude = location.Latitude;
+            returnLocation.Longitude = location.Longitude;
+            returnLocation.Accuracy = (float)location.Accuracy;
+            returnLocation.Altitude = (float)location.Altitude;
+            returnLocation.Speed = (float)location.Speed;
+            returnLocation.Time = location.Timestamp.Ticks;
+
+            // does the actual job for version JELLY_BEAN_MR2 or above
+            if ((((int)Build.VERSION.SdkInt) >= 18))
+            {
+                isMock = returnLocation.IsFromMockProvider;
+            }
+            else
+            {
+                // Older releases have no per-location flag, so this reads a global setting
+                // instead.
+                string mocLocation = Settings.Secure.GetString(context.ContentResolver,
+                  "development_settings_enabled");
+                isMock = mocLocation.Equals("0");
+            }
+
+            return isMock;
+        }
+    }
+}

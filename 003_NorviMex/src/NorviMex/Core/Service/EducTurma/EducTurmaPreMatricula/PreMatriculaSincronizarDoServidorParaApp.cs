@@ -1,0 +1,101 @@
+using NorviMex.Core.Models;
+using NorviMex.Core.Repository;
+using BraviTro.ModelData.DTO.Pessoa;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace NorviMex.Core.Service.EducTurma.EducTurmaPreMatricula
+{
+    /// <summary>
+    /// Reconciles this instructor's local enrolments with the server list, matching on the pair
+    /// pessoaidaluno and educturmaid.
+    /// </summary>
+    public class PreMatriculaSincronizarDoServidorParaApp
+    {
+        private readonly EventoPessoaRepository _eventoPessoaRepository;
+        private readonly int _pessoaid;
+        private List<PessoaAlunoBaixarDTO> _listaEventosDoRestful;
+        private List<EventoPessoa> _eventosAtivosNoSqLite;
+
+        public PreMatriculaSincronizarDoServidorParaApp(EventoPessoaRepository eventoPessoaRepository, List<PessoaAlunoBaixarDTO> listaEventosDoRestful, int pessoaid)
+        {
+            _eventoPessoaRepository = eventoPessoaRepository;
+            _pessoaid = pessoaid;
+            _eventosAtivosNoSqLite = eventoPessoaRepository.ObterTodos().Where(c => c.pessoaidinstrutor == _pessoaid).ToList();
+            _listaEventosDoRestful = listaEventosDoRestful;
+        }
+
+        /// <summary>
+        /// Server entries with no local record of the same student and class become new rows;
+        /// existing ones are left untouched.
+        /// </summary>
+        private List<EventoPessoa> MontarListaDeNovosEventos()
+        {
+            return _listaEventosDoRestful.Where(c => !_eventosAtivosNoSqLite.Any(x => x.pessoaidaluno == c.pessoaidaluno && x.educturmaid == c.educturmaid)).Select(c => new EventoPessoa(c)).ToList();
+        }
+
+        /// <summary>
+        /// Local records whose student and class pair no longer appears on the server are marked
+        /// for deletion, whatever their finished or synchronized state.
+        /// </summary>
+        private List<int> MontaListaParaExclusaoQuandoNaoExisteMaisNoRestEQueNaoComecaram()
+        {
+            return _eventosAtivosNoSqLite.Where(c => !_listaEventosDoRestful.Any(x => x.pessoaidaluno == c.pessoaidaluno && x.educturmaid == c.educturmaid)).Select(c => c.eventopessoaid).ToList();
+        }
+
+        /// <summary>
+        /// Failures here are swallowed, so Salvar still returns true when inserting fails.
+        /// </summary>
+        private void SalvarNovos()
+        {
+            try
+            {
+                var listaParaEnviar = MontarListaDeNovosEventos();
+                if(listaParaEnviar.Any())
+                {
+                    _eventoPessoaRepository.Incluir(listaParaEnviar);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void ExcluirQuandoNaoExisteMaisNoRestEQueNaoComecaram()
+        {
+            try
+            {
+                var listaParaExclusao = MontaListaParaExclusaoQuandoNaoExisteMaisNoRestEQueNaoComecaram();
+                if (listaParaExclusao.Any())
+                {
+                    _eventoPessoaRepository.Excluir(listaParaExclusao);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public bool Salvar()
+        {
+            try
+            {
+                // A null server list means no data arrived, so nothing is added or deleted; an
+                // empty list would delete every local record of this instructor.
+                if (_listaEventosDoRestful != null)
+                {
+                    // Inserts run before deletions, but both use lists built from the snapshot
+                    // taken in the constructor.
+                    SalvarNovos();
+                    ExcluirQuandoNaoExisteMaisNoRestEQueNaoComecaram();
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+    }
+}
