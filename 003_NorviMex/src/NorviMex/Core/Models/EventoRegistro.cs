@@ -1,5 +1,4 @@
 using BraviTro.ModelData.DTO;
-using BraviTro.ModelData.DTO.Registro;
 using SQLite;
 using System;
 namespace NorviMex.Core.Models

@@ -1,10 +1,8 @@
-using NorviMex.Core.Helpers;
 using NorviMex.Core.Models.Enums;
 using Flurl.Http;
 using SQLite;
 using System;
 using NorviMex.Core.Services;
-using NorviMex.Core.Validations;
 
 namespace NorviMex.Core.Models
 {

@@ -1,11 +1,9 @@
-using NorviMex.Core.Helpers;
 using NorviMex.Core.Models.Enums;
 using Flurl.Http;
 using SQLite;
 using System;
 using System.Collections.Generic;
 using NorviMex.Core.Services;
-using NorviMex.Core.Validations;
 
 namespace NorviMex.Core.Models
 {

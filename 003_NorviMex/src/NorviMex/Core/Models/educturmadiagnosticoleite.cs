@@ -1,7 +1,6 @@
 namespace NorviMex.Core.Models
 {
     using NorviMex.Core.Models.Enums;
-    using NorviMex.Framework.Services.Sincronizacao;
     using SQLite;
     using System;
     using Xamarin.Forms;

@@ -1,4 +1,3 @@
-using NorviMex.Core.Common.Enum;
 using NorviMex.Core.Models;
 using NorviMex.Core.Service.EducTurma.Validacao;
 using GARSAREL.Framework.XamarinSqLite.Repository;

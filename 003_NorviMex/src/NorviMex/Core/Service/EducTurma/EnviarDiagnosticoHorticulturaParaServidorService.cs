@@ -1,8 +1,5 @@
-using NorviMex.Core.Local;
 using NorviMex.Core.Models;
 using NorviMex.Core.Repository;
-using NorviMex.Core.Repository.EducTurma;
-using NorviMex.Core.Utils;
 using NorviMex.Core.WebApiRepository.DiagnosticoApi;
 using BraviTro.ModelData.DTO.EducTurma;
 using GARSAREL.Framework.Util;

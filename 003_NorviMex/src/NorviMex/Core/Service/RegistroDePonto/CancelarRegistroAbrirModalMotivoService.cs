@@ -17,10 +17,10 @@ namespace NorviMex.Core.Service.RegistroDePonto
         /// </summary>
         public MensagemErroEnum Situacao { get; set; }
 
-        private Evento _evento;
+        private Models.Evento _evento;
         private readonly EventoRegistro _eventoRegistro;
 
-        public CancelarRegistroAbrirModalMotivoService(Evento evento, EventoRegistro eventoRegistro)
+        public CancelarRegistroAbrirModalMotivoService(Models.Evento evento, EventoRegistro eventoRegistro)
         {
             _evento = evento;
             _eventoRegistro = eventoRegistro;

@@ -21,7 +21,7 @@ namespace NorviMex.Core.Services.Evento
         private readonly int usuarioid;
         private readonly string diretorioarquivos;
 
-        internal System.Collections.Generic.List<EventoFoto> ListaFotosParaSincronizar { get; }
+        internal System.Collections.Generic.List<Models.EventoFoto> ListaFotosParaSincronizar { get; }
 
         public event SincronizacaoFinalizadaEvent SincronizacaoFinalizada;
         public bool IsPossuiErroNaSincronizacao { get; private set; }
@@ -76,7 +76,7 @@ namespace NorviMex.Core.Services.Evento
             SincronizacaoFinalizada.Invoke(!IsPossuiErroNaSincronizacao);
         }
 
-        private async Task<bool> EnviarAsync(EventoFoto itemFotoSincronizar, int usuarioId, string caminhofoto)
+        private async Task<bool> EnviarAsync(Models.EventoFoto itemFotoSincronizar, int usuarioId, string caminhofoto)
         {
             try
             {

@@ -1,4 +1,3 @@
-using NorviMex.Core.Import;
 using NorviMex.Core.Models;
 using NorviMex.Core.Repository;
 using NorviMex.Core.Service.EducTurma;

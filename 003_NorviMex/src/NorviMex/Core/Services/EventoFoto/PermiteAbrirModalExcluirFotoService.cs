@@ -14,7 +14,7 @@ namespace NorviMex.Core.Services.EventoFoto
         /// </summary>
         public bool IsPermite { get; private set; } = false;
 
-        public PermiteAbrirModalExcluirFotoService(Evento evento, int qtdeFotos)
+        public PermiteAbrirModalExcluirFotoService(Models.Evento evento, int qtdeFotos)
         {
             if (!evento.isiniciado)
             {

@@ -9,11 +9,11 @@ namespace NorviMex.Core.Services.EventoFoto
     public class RegistraFotoService
     {
         private readonly RepositoryWrapper _repositoryWrapper;
-        private readonly Evento _evento;
+        private readonly Models.Evento _evento;
 
         public string MensagemErro { get; private set; }
 
-        public RegistraFotoService(Evento evento, RepositoryWrapper repositoryWrapper)
+        public RegistraFotoService(Models.Evento evento, RepositoryWrapper repositoryWrapper)
         {
             _repositoryWrapper = repositoryWrapper;
             _evento = evento;

@@ -10,11 +10,11 @@ namespace NorviMex.Core.Services.RegistroDePonto
     /// </summary>
     public class CancelarRegistroPontoService
     {
-        public Evento Evento { get; private set; }
+        public Models.Evento Evento { get; private set; }
         public EventoRegistro EventoRegistro { get; private set; }
         public MensagemErroEnum Situacao { get; set; }
 
-        public CancelarRegistroPontoService(Evento evento, EventoRegistro eventoRegistro)
+        public CancelarRegistroPontoService(Models.Evento evento, EventoRegistro eventoRegistro)
         {
             Evento = evento;
             EventoRegistro = eventoRegistro;
@@ -30,9 +30,9 @@ namespace NorviMex.Core.Services.RegistroDePonto
                 return;
             }
 
-            // The flags only change while Situacao holds Sucesso, so a caller can block
+            // The flags only change while Situacao holds Sem_erro, so a caller can block
             // cancellation by setting it first.
-            if (Situacao == MensagemErroEnum.Sucesso)
+            if (Situacao == MensagemErroEnum.Sem_erro)
                 switch (EventoRegistro.tiporegistro)
                 {
                     // The case labels must match the text stored in tiporegistro. Any other value

@@ -14,14 +14,14 @@ namespace NorviMex.Core.Services.RegistroDePonto
         public MensagemErroEnum MensagemErroEnum { get; protected set; }
         public int QtdeFotos { get; set; }
         public SituacaoEventoEnum SituacaoEventoEnum { get; protected set; }
-        public Evento Evento { get; protected set; }
+        public Models.Evento Evento { get; protected set; }
         /// <summary>
         /// Filled in by RegistrarPontoService at creation. Validar does not read it.
         /// </summary>
         public List<EventoRegistro> PontosAtivos { get; internal set; }
         public LogPontoDTO LogPontoAtual { get; }
 
-        public RegistrarPontoFinalizarService(Evento evento, LogPontoDTO logPontoDTO)
+        public RegistrarPontoFinalizarService(Models.Evento evento, LogPontoDTO logPontoDTO)
         {
             SituacaoEventoEnum = SituacaoEventoEnum.Finalizar;
             Evento = evento;

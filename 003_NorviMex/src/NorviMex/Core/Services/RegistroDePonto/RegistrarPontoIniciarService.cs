@@ -16,12 +16,12 @@ namespace NorviMex.Core.Services.RegistroDePonto
         /// </summary>
         public MensagemErroEnum MensagemErroEnum { get; protected set; }
         public SituacaoEventoEnum SituacaoEventoEnum { get; protected set; }
-        public Evento Evento { get; protected set; }
+        public Models.Evento Evento { get; protected set; }
 
         public LogPontoDTO LogPontoAtual { get; }
 
 
-        public RegistrarPontoIniciarService(Evento evento, LogPontoDTO logPontoDTO)
+        public RegistrarPontoIniciarService(Models.Evento evento, LogPontoDTO logPontoDTO)
         {
             SituacaoEventoEnum = SituacaoEventoEnum.Iniciado;
             Evento = evento;

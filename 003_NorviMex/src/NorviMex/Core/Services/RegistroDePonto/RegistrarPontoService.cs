@@ -16,12 +16,12 @@ namespace NorviMex.Core.Services.RegistroDePonto
     {
         readonly RepositoryWrapper _repositoryWrapper;
 
-        Evento _evento;
+        Models.Evento _evento;
 
         public IRegistrarPonto RegistrarPonto { get; private set; }
 
         public RegistrarPontoService(
-            Evento evento, RepositoryWrapper repositoryWrapper, IAppVersion appVersion, IGetDeviceId identificacao)
+            Models.Evento evento, RepositoryWrapper repositoryWrapper, IAppVersion appVersion, IGetDeviceId identificacao)
         {
             _evento = evento;
             _repositoryWrapper = repositoryWrapper;

@@ -22,7 +22,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaPreMatricula
         public bool IsPossuiErroNaSincronizacao { get; private set; }
         public List<EventoPessoa> ListaPreInscritosParaSincronizar { get; private set; }
 
-        public PreMatriculaSincronizarDoAppParaServidor(RepositoryWrapper repositoryWrapper, PessoaAlunoResfulService pessoaAlunoResfulService, int pessoaid, int usuarioid, Evento evento)
+        public PreMatriculaSincronizarDoAppParaServidor(RepositoryWrapper repositoryWrapper, PessoaAlunoResfulService pessoaAlunoResfulService, int pessoaid, int usuarioid, Models.Evento evento)
         {
             _repositoryWrapper = repositoryWrapper;
             _pessoaAlunoResfulService = pessoaAlunoResfulService;
