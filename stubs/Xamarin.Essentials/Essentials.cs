@@ -27,7 +27,7 @@ namespace Xamarin.Essentials
     public static class SecureStorage
     {
         static readonly object locker = new object();
-        static string Arquivo => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "securestorage.json");
+        static string Arquivo => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create), "securestorage.json");
 
         static Dictionary<string, string> Ler() =>
             File.Exists(Arquivo) ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(Arquivo)) ?? new Dictionary<string, string>() : new Dictionary<string, string>();

@@ -2,7 +2,6 @@ using Acr.UserDialogs;
 using NorviMex.Core.Models;
 using NorviMex.Core.Models.DTO;
 using NorviMex.Core.Models.Enums;
-using NorviMex.Core.Util;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
 using Plugin.Settings;

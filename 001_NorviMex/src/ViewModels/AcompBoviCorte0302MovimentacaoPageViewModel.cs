@@ -251,7 +251,7 @@ namespace NorviMex.ViewModels
             {
                 // Only rows of the same monthly record are matched. SingleOrDefault throws if that
                 // record holds two products for the same category.
-                var produtoDaProximaCategoria = repository.EducAterAcompanhamentoMaisInovacaoProdutoRepository.ObterTodos().Where(c => c.educateracompanhamentomaisinovacaoid == instancia.educateracompanhamentomaisinovacaoid && c.educdominioidcategoria == educdominioidcategoriaProximo).SingleOrDefault();
+                var produtoDaProximaCategoria = repository.EducAterAcompanhamentoMaisInovacaoProdutoRepository.ObterTodos().Where(c => c.acompbovcorteid == instancia.acompbovcorteid && c.educdominioidcategoria == educdominioidcategoriaProximo).SingleOrDefault();
                 if (produtoDaProximaCategoria != null)
                 {
                     // Animals leaving this category enter the next one. This row's exit count and
@@ -276,7 +276,7 @@ namespace NorviMex.ViewModels
         {
             // Selects the same category on the same property in every later anomes, regardless of
             // which record is being edited.
-            var listaMesmaCategoriaDeTodosOsMesesAcima = repository.EducAterAcompanhamentoMaisInovacaoProdutoRepository.ObterTodos().Where(c => c.educateracompanhamentomaisinovacao.educturmapessoapropriedadeid == educturmapessoapropriedadeid && c.educdominioidcategoria == educdominioidcategoria && c.educateracompanhamentomaisinovacao.anomes > anomes).OrderBy(c => c.educateracompanhamentomaisinovacao.ano).ThenBy(c => c.educateracompanhamentomaisinovacao.mes).ToList();
+            var listaMesmaCategoriaDeTodosOsMesesAcima = repository.EducAterAcompanhamentoMaisInovacaoProdutoRepository.ObterTodosComAcompanhamento().Where(c => c.educateracompanhamentomaisinovacao.educturmapessoapropriedadeid == educturmapessoapropriedadeid && c.educdominioidcategoria == educdominioidcategoria && c.educateracompanhamentomaisinovacao.anomes > anomes).OrderBy(c => c.educateracompanhamentomaisinovacao.ano).ThenBy(c => c.educateracompanhamentomaisinovacao.mes).ToList();
             RecalcularQtdeAtualDosProximosMesesDaMesmaCategoria(listaMesmaCategoriaDeTodosOsMesesAcima, qtdeatual);
         }
 

@@ -107,7 +107,7 @@ namespace NorviMex.ViewModels
                         repositoryRestfulWrapper: repositoryRestfulWrapper);
 
                     await enviarBackupService.EnviarAsync(
-                        versao: Utils.Versao.Value,
+                        versaoDoApp: Utils.Versao.Value,
                         identificacao: Utils.Identificacao.Value,
                         login: Pessoa.Login,
                         diretorioLocalApplicationData: diretorioLocalApplicationData,

@@ -1,4 +1,3 @@
-using NorviMex.Core.Api;
 using Prism.Navigation;
 using Prism.Services;
 using NorviMex.Core.Service.EducTurma.Validacao;

@@ -3,7 +3,6 @@ using NorviMex.Core.Models.Poco;
 using NorviMex.Core.Service.EducTurma;
 using NorviMex.Core.Service.EducTurma.EducTurmaDoServidorParaApp;
 using NorviMex.Helpers;
-using NorviMex.Resources;
 using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;

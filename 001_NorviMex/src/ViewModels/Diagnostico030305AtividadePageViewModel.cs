@@ -1,7 +1,5 @@
 using NorviMex.Core.Models.DTO;
-using NorviMex.Core.Util;
 using NorviMex.ViewModels.UtilViewModel;
-using NorviMex.Resources;
 using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;

@@ -1,6 +1,4 @@
-using NorviMex.Core.Util;
 using NorviMex.ViewModels.UtilViewModel;
-using NorviMex.Resources;
 using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;

@@ -1,9 +1,7 @@
 using NorviMex.Core.Models;
 using NorviMex.Core.Models.DTO;
-using NorviMex.Core.Models.EntidadesSqLite;
 using NorviMex.Core.Service;
 using NorviMex.Core.Service.EducTurma.Validacao;
-using NorviMex.Views.EducTurma;
 using Prism.Navigation;
 using Prism.Services;
 using System.Collections.Generic;

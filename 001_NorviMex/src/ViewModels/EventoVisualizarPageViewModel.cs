@@ -7,7 +7,8 @@ using NorviMex.Core.Service.RegistroDePonto;
 using NorviMex.Core.Services.EventoFoto;
 using NorviMex.Core.Services.RegistroDePonto;
 using NorviMex.Helpers;
-using NorviMex.Pages;
+using NorviMex.Views;
+using NorviMex.Views.Aluno;
 using Plugin.Geolocator;
 using Plugin.Media;
 using Plugin.Permissions;
@@ -108,7 +109,7 @@ namespace NorviMex.ViewModels
 
                             // Only the out-of-date clock error sends the user to the system clock
                             // settings, so the clock can be switched to automatic before retrying.
-                            if (registrarPonto.RegistrarPonto.MensagemErroEnum == MensagemErroEnum.RelogioDesatualizado)
+                            if (registrarPonto.RegistrarPonto.MensagemErroEnum == MensagemErroEnum.Relogio_configurado_como_manual)
                                 DependencyService.Get<IUtilRelogio>().AbrirTelaDeConfiguracaoParaAtivacaoManualDoRelogioAutomatico();
 
                             return;
@@ -116,7 +117,7 @@ namespace NorviMex.ViewModels
 
                         // The button shows the locked state while location is read; every early
                         // return after this point needs to set the button image back.
-                        MudaSituacaoBotaoCheckinCheckout(SituacaoEventoEnum.Bloqueado);
+                        MudaSituacaoBotaoCheckinCheckout(SituacaoEventoEnum.Pendente);
 
                         if (!await Utils.PossuiPermissao(Permission.Location))
                         {
@@ -132,7 +133,7 @@ namespace NorviMex.ViewModels
                             await _pageDialogService.DisplayAlertAsync("Alerta",
                                 "Seu GPS não está ativo, por favor ative o GPS para continuar.", "Ok");
                             utilGps.AbrirTelaDeConfiguracaoParaAtivacaoManualDoGps();
-                            // This return leaves the button in the Bloqueado state, and Bloqueado
+                            // This return leaves the button in the Pendente state, and Pendente
                             // has no image case in MudaSituacaoBotaoCheckinCheckout.
                             return;
                         }
@@ -150,7 +151,7 @@ namespace NorviMex.ViewModels
                         {
                             _qtdeerroobtergps++;
 
-                            RepositoryWrapper.LogRepository.Incluir(LogRepository.MarcadorEnum.ERROOBTERGPS,
+                            RepositoryWrapper.LogRepository.Incluir(LogRepository.MarcadorEnum.ErroAoDetectarLocalizacao,
                                 Utils.Versao.Value,
                                 Utils.Identificacao.Value,
                                 Pessoa.UsuarioId);
@@ -323,7 +324,7 @@ namespace NorviMex.ViewModels
             catch (Exception e)
             {
                 // Failures are only logged; the user is not shown an alert.
-                RepositoryWrapper.LogRepository.Incluir(LogRepository.MarcadorEnum.ERROAOTIRARFOTO, e.Message);
+                RepositoryWrapper.LogRepository.Incluir(LogRepository.MarcadorEnum.ErroAoTirarFoto, e.Message);
             }
 
         }
@@ -410,7 +411,7 @@ namespace NorviMex.ViewModels
                 }
                 else
                 {
-                    MudaSituacaoBotaoCheckinCheckout(Evento.isiniciado ? SituacaoEventoEnum.Checkout : SituacaoEventoEnum.Checkin);
+                    MudaSituacaoBotaoCheckinCheckout(Evento.isiniciado ? SituacaoEventoEnum.Finalizar : SituacaoEventoEnum.Iniciado);
                 }
             }
 
@@ -421,17 +422,17 @@ namespace NorviMex.ViewModels
         }
 
         /// <summary>
-        /// Only Checkin, Checkout and Finalizado change the image; any other value, Bloqueado
+        /// Only Iniciado, Finalizar and Finalizado change the image; any other value, Pendente
         /// included, leaves the current image unchanged.
         /// </summary>
         private void MudaSituacaoBotaoCheckinCheckout(SituacaoEventoEnum tipo)
         {
             switch (tipo)
             {
-                case SituacaoEventoEnum.Checkin:
+                case SituacaoEventoEnum.Iniciado:
                     BtnCheckinCheckoutImagem = "map_iniciar.png";
                     break;
-                case SituacaoEventoEnum.Checkout:
+                case SituacaoEventoEnum.Finalizar:
                     BtnCheckinCheckoutImagem = "map_finalizar.png";
                     break;
                 case SituacaoEventoEnum.Finalizado:

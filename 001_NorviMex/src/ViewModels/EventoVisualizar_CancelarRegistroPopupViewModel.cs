@@ -49,7 +49,7 @@ namespace NorviMex.ViewModels
 
             // The registration is saved only when the cancellation returns AcaoOk; any other
             // situation is shown as an error and nothing is saved.
-            if (cancelarRegistroPontoService.Situacao == Core.Models.Enums.MensagemErroEnum.AcaoOk)
+            if (cancelarRegistroPontoService.Situacao == Core.Models.Enums.MensagemErroEnum.Sem_erro)
             {
                 cancelarRegistroPontoService.Salvar(RepositoryWrapper);
 

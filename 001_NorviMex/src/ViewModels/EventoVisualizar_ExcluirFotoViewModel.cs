@@ -1,7 +1,6 @@
 using NorviMex.Core.Models;
 using NorviMex.Core.Models.Poco;
 using NorviMex.Core.Services.EventoFoto;
-using NorviMex.Core.Util;
 using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;

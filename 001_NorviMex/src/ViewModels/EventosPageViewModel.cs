@@ -50,7 +50,7 @@ namespace NorviMex.ViewModels
                 Utils.ShowLoading();
                 // The button press is logged before the connectivity check, so offline taps are
                 // recorded as well.
-                RepositoryWrapper.LogRepository.Incluir (LogRepository.MarcadorEnum.Botao, Utils.LogGenerico(), Pessoa.UsuarioId);
+                RepositoryWrapper.LogRepository.Incluir (LogRepository.MarcadorEnum.AtualizarEventos, Utils.LogGenerico(), Pessoa.UsuarioId);
 
                 // Only full internet access allows a sync. Limited or captive-portal access falls
                 // through to the offline message.
@@ -73,7 +73,7 @@ namespace NorviMex.ViewModels
                         // The using block still disposes the loading scope afterwards.
                         UserDialogs.Instance.ShowLoading("Ocorreu um erro ao tentar realizar a operação desejada!", MaskType.Black);
                         await _pageDialogService.DisplayAlertAsync("Erro!", "Ocorreu um erro ao tentar realizar a operação desejada!", "Ok");
-                        RepositoryWrapper.LogRepository.Incluir (LogRepository.MarcadorEnum.Erro, ex.Message, Pessoa.UsuarioId);
+                        RepositoryWrapper.LogRepository.Incluir (LogRepository.MarcadorEnum.AtualizarEventosErro, ex.Message, Pessoa.UsuarioId);
                     }
                 }
                 else {

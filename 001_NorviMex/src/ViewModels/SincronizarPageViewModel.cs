@@ -112,7 +112,7 @@ namespace NorviMex.ViewModels
             using var dialog = Utils.Progress();
             try
             {
-                RepositoryWrapper.LogRepository.Incluir(LogRepository.MarcadorEnum.AcessarBotaoSincronizar
+                RepositoryWrapper.LogRepository.Incluir(LogRepository.MarcadorEnum.Sincronizar
                                                         , Utils.LogGenerico()
                                                         , Pessoa.UsuarioId);
                 SincronizarDoAppParaServidorService sincronizar = new SincronizarDoAppParaServidorService(RepositoryWrapper

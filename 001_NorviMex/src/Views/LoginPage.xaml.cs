@@ -1,5 +1,3 @@
-using NorviMex.Views.ControleAcesso;
-using NorviMex.Views.ManterCadastros;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

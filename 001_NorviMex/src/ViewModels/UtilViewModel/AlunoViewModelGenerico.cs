@@ -83,14 +83,14 @@ namespace NorviMex.ViewModels.UtilViewModel
             // Preenchido state.
             bool[] preenchimentos = new bool[]
             {
-               EventoPessoa.situacao_01 == SituacaoPreenchimentoDiagnosticoEnum.Preenchido
-              ,EventoPessoa.situacao_02 == SituacaoPreenchimentoDiagnosticoEnum.Preenchido
-              ,EventoPessoa.situacao_03 == SituacaoPreenchimentoDiagnosticoEnum.Preenchido
+               EventoPessoa.situacao_01 == SituacaoPreenchimentoDiagnosticoEnum.Completo
+              ,EventoPessoa.situacao_02 == SituacaoPreenchimentoDiagnosticoEnum.Completo
+              ,EventoPessoa.situacao_03 == SituacaoPreenchimentoDiagnosticoEnum.Completo
             };
 
             // Started needs section 01 filled, so the Any is already implied by that check; for
             // example, only section 02 filled gives not started.
-            EventoPessoa.isiniciado = preenchimentos.Any(c => c) && EventoPessoa.situacao_01 == SituacaoPreenchimentoDiagnosticoEnum.Preenchido;
+            EventoPessoa.isiniciado = preenchimentos.Any(c => c) && EventoPessoa.situacao_01 == SituacaoPreenchimentoDiagnosticoEnum.Completo;
             // Finished only when all three sections are filled.
             EventoPessoa.isfinalizado = preenchimentos.All(c => c);
 
@@ -125,11 +125,11 @@ namespace NorviMex.ViewModels.UtilViewModel
             bool[] preenchimentos = Preenchimentos();
 
             if (preenchimentos.All(c => c))
-                return SituacaoPreenchimentoDiagnosticoEnum.Preenchido;
+                return SituacaoPreenchimentoDiagnosticoEnum.Completo;
             else if (preenchimentos.Any(c => c))
-                return SituacaoPreenchimentoDiagnosticoEnum.EmPreenchimento;
+                return SituacaoPreenchimentoDiagnosticoEnum.Parcial;
             else
-                return SituacaoPreenchimentoDiagnosticoEnum.NaoPreenchido;
+                return SituacaoPreenchimentoDiagnosticoEnum.Pendente;
 
         }
         abstract public bool[] Preenchimentos();

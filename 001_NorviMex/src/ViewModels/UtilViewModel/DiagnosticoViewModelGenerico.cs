@@ -79,15 +79,15 @@ namespace NorviMex.ViewModels.UtilViewModel
 
             if (dadosPreenchidos.All(c => c == true))
             {
-                return SituacaoPreenchimentoDiagnosticoEnum.concluido;
+                return SituacaoPreenchimentoDiagnosticoEnum.Completo;
             }
             else if (dadosPreenchidos.Any(c => c == true))
             {
-                return SituacaoPreenchimentoDiagnosticoEnum.em_preenchimento;
+                return SituacaoPreenchimentoDiagnosticoEnum.Parcial;
             }
             else
             {
-                return SituacaoPreenchimentoDiagnosticoEnum.nao_iniciado;
+                return SituacaoPreenchimentoDiagnosticoEnum.Pendente;
             }
         }
     }

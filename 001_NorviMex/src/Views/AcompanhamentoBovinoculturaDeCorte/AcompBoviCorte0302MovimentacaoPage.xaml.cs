@@ -7,6 +7,26 @@ namespace NorviMex.Views.AcompanhamentoBovinoculturaDeCorte
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AcompBoviCorte0302MovimentacaoPage : ContentPage
     {
+        public AcompBoviCorte0302MovimentacaoPage()
+        {
+            InitializeComponent();
+            // Must run after InitializeComponent, which assigns the named entry fields; before
+            // that call they are null.
+            InitializeBindings();
+            AplicarBindings();
+        }
+
+        private void AplicarBindings()
+        {
+            // nameof ties each binding path to the view model property, so renaming that property
+            // fails to compile instead of silently leaving the entry unbound.
+            qtdemovimentosaida.SetBinding(Entry.TextProperty, nameof(AcompBoviCorte0302MovimentacaoPageViewModel.qtdemovimentosaida));
+            pesomediosaida.SetBinding(Entry.TextProperty, nameof(AcompBoviCorte0302MovimentacaoPageViewModel.pesomediosaida));
+            CategoriaDestino.SetBinding(Entry.TextProperty, nameof(AcompBoviCorte0302MovimentacaoPageViewModel.CategoriaDestino));
+            pesomediomesanterior.SetBinding(Entry.TextProperty, nameof(AcompBoviCorte0302MovimentacaoPageViewModel.pesomediomesanterior));
+            pesomedioatual.SetBinding(Entry.TextProperty, nameof(AcompBoviCorte0302MovimentacaoPageViewModel.pesomedioatual));
+        }
+
         /// <summary>
         /// Each binding has no source, so it resolves against the page's BindingContext. nameof
         /// keeps the path compile-checked against the view model, but the path is still looked up
@@ -14,7 +34,7 @@ namespace NorviMex.Views.AcompanhamentoBovinoculturaDeCorte
         /// </summary>
         private void InitializeBindings()
         {
-            SetBinding(TitleProperty, nameof(AcompBoviCorte0302MovimentacaoPageViewModel.Title));
+            this.SetBinding(TitleProperty, nameof(AcompBoviCorte0302MovimentacaoPageViewModel.Title));
 
             categoria.SetBinding(Entry.TextProperty, nameof(AcompBoviCorte0302MovimentacaoPageViewModel.Categoria), BindingMode.TwoWay);
 

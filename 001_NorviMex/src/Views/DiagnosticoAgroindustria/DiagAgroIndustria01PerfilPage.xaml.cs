@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Forms.OpenWhatsApp;
 using Prism.Navigation;
 using NorviMex.ViewModels;
-using NorviMex.ViewModels.DiagnosticoAgroindustria;
 
 namespace NorviMex.Views.DiagnosticoAgroindustria
 {

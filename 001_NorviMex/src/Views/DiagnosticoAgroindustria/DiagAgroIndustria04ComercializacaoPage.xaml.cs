@@ -1,4 +1,3 @@
-using NorviMex.ViewModels.DiagnosticoAgroindustria;
 using Xamarin.Forms;
 
 namespace NorviMex.Views.DiagnosticoAgroindustria

@@ -1,7 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using NorviMex.Core.Interfaces;
-using NorviMex.Core.Model.Diagnostico.Apicultura.Pickers;
 using Microcharts;
 using SkiaSharp;
 

@@ -1,4 +1,3 @@
-using NorviMex.ViewModels.DiagnosticoBovinoculturaDeCorte;
 using Xamarin.Forms;
 
 namespace NorviMex.Views.DiagnosticoBovinoculturaDeCorte

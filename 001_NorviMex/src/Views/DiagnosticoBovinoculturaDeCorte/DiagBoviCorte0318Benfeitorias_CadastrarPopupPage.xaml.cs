@@ -4,8 +4,6 @@ using Prism.Services;
 using Prism;
 using Prism.Ioc;
 using NorviMex.Core.Models;
-using NorviMex.Core.Services.BD;
-using NorviMex.Core.BD;
 using NorviMex.ViewModels;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Pages;

@@ -1,7 +1,6 @@
 using Prism.Mvvm;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using NorviMex.ViewModels.DiagnosticoGranjaPlusAvicultura;
 
 namespace NorviMex.Views.DiagnosticoGranjaPlusAvicultura
 {

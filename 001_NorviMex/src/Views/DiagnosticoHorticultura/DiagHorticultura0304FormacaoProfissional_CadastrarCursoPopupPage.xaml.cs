@@ -1,4 +1,3 @@
-using NorviMex.Core.ViewModels.DiagnosticoHorticultura;
 using Xamarin.Forms.Xaml;
 
 namespace NorviMex.Views.DiagnosticoHorticultura

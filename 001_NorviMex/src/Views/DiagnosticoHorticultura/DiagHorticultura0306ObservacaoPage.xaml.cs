@@ -1,4 +1,3 @@
-using NorviMex.ApplicationLogic.Util;
 using NorviMex.ViewModels;
 using Xamarin.Essentials;
 using Xamarin.Forms;

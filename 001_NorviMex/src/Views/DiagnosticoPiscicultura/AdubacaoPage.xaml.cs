@@ -1,4 +1,3 @@
-using NorviMex.ViewModels.DiagnosticoPiscicultura;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

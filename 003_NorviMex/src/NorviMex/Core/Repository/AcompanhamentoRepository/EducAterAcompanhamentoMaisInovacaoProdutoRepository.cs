@@ -1,5 +1,7 @@
 using GARSAREL.Framework.XamarinSqLite.Repository;
 using NorviMex.Core.Models.Sqlite.Acompanhamento;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace NorviMex.Core.Repository.AcompanhamentoRepository
 {
@@ -17,6 +19,19 @@ namespace NorviMex.Core.Repository.AcompanhamentoRepository
         {
             lock (locker)
                 return Contexto.Table<educateracompanhamentomaisinovacaoproduto>();
+        }
+
+        /// <summary>
+        /// All rows with their [Ignore] header navigation filled (sqlite-net never loads it), so
+        /// they can be filtered and sorted by the header's fields in memory. A row without a
+        /// header is left out.
+        /// </summary>
+        public List<educateracompanhamentomaisinovacaoproduto> ObterTodosComAcompanhamento()
+        {
+            lock (locker)
+                return Contexto.Table<educateracompanhamentomaisinovacaoproduto>().ToList()
+                    .Join(Contexto.Table<educateracompanhamentomaisinovacao>().ToList(), p => p.acompbovcorteid, c => c.acompbovcorteid, (p, c) => { p.educateracompanhamentomaisinovacao = c; return p; })
+                    .ToList();
         }
 
     }

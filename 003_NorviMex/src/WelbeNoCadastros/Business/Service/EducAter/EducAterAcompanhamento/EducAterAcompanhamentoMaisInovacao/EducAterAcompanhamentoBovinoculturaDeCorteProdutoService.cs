@@ -132,7 +132,7 @@ namespace WelbeNoCadastros.Business.Service.EducAter.EducAterAcompanhamento.Educ
             if (ListaCategoria.Any())
             {
                 //deve atualizar a quantidade atual e o peso atual da próxima categoria
-                var educateracompanhamentomaisinovacaoprodutoProximo = repository.EducAterAcompanhamentoMaisInovacaoProdutoRepository.ObterTodos().Where(c => c.educateracompanhamentomaisinovacaoid == instancia.educateracompanhamentomaisinovacaoid && c.educdominioidcategoria == educdominioidcategoriaProximo).SingleOrDefault();
+                var educateracompanhamentomaisinovacaoprodutoProximo = repository.EducAterAcompanhamentoMaisInovacaoProdutoRepository.ObterTodos().Where(c => c.acompbovcorteid == instancia.acompbovcorteid && c.educdominioidcategoria == educdominioidcategoriaProximo).SingleOrDefault();
                 if (educateracompanhamentomaisinovacaoprodutoProximo != null)
                 {
                     //Obs:. As informações A, P, D, O das categorias irão alimentar automaticamente a próxima categoria no campo “movimentação de entrada (nº cabeça)" e no "peso médio (kg) entrada" no formulário exemplo: o mês anterior de bezerro recebe as informções de movimentação de entrada e peso médio(kg) entrada de bezerro e se for bezerra recebe o mes anterior de bezerra
@@ -149,7 +149,7 @@ namespace WelbeNoCadastros.Business.Service.EducAter.EducAterAcompanhamento.Educ
         /// </summary>
         public void RecalcularQtdeAtualDosProximosMesesDaMesmaCategoria(RepositoryWrapper repository, int educturmapessoapropriedadeid, int educdominioidcategoria, int anomes, int qtdeatual)
         {
-            var listaMesmaCategoriaDeTodosOsMesesAcima =  repository.EducAterAcompanhamentoMaisInovacaoProdutoRepository.ObterTodos()
+            var listaMesmaCategoriaDeTodosOsMesesAcima =  repository.EducAterAcompanhamentoMaisInovacaoProdutoRepository.ObterTodosComAcompanhamento()
                                   .Where(c => c.educateracompanhamentomaisinovacao.educturmapessoapropriedadeid == educturmapessoapropriedadeid && c.educdominioidcategoria == educdominioidcategoria && c.educateracompanhamentomaisinovacao.anomes > anomes)
                                   .OrderBy(c=>c.educateracompanhamentomaisinovacao.ano)
                                   .ThenBy(c=>c.educateracompanhamentomaisinovacao.mes)
