@@ -75,10 +75,8 @@ namespace NorviMex.ViewModels
             Title = "Sincronizar";
             try
             {
-                // The command is created after the labels, so an exception in AtualizarLabels,
-                // which is swallowed, leaves BtnSincronizarCommand null.
-                AtualizarLabels();
                 BtnSincronizarCommand = new DelegateCommand(SincronizarCommand);
+                AtualizarLabels();
             }
             catch (Exception ex)
             {

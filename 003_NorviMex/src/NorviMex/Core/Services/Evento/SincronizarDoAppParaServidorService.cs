@@ -31,8 +31,8 @@ namespace NorviMex.Core.Services.Evento
         public event EventoFinalSincronizacaoItem eventoFinalSincronizacaoItem;
 
         /// <summary>
-        /// Never assigned in the shown code, so every per-sender progress report passes this
-        /// property's default value of zero.
+        /// The share of the progress bar each report adds: four senders per event, one per
+        /// diagnostic and per follow-up, and the log sender, after the first 1%.
         /// </summary>
         public int QtdeParaIncrementarPorVezNaBarraDeProgresso { get; }
         /// <summary>
@@ -54,6 +54,7 @@ namespace NorviMex.Core.Services.Evento
             _identificacao = identificacao.Get();
 
             _contarPendentesParaSincronizarService = new PendentesParaSincronizarService(_repositoryWrapper, _usuarioId);
+            QtdeParaIncrementarPorVezNaBarraDeProgresso = 99 / (_contarPendentesParaSincronizarService.QtdeTotalEventosParaSincronizar * 4 + _contarPendentesParaSincronizarService.QtdeTotalDiagnosticosParaSincronizar + _contarPendentesParaSincronizarService.QtdeTotalAcompanhamentosParaSincronizar + 1);
         }
 
         private PendentesParaSincronizarService _contarPendentesParaSincronizarService;
