@@ -525,6 +525,9 @@ namespace NorviMex.Server
 
                 var dado = modelo.DeepClone().AsObject();
                 dado[tipo.Id] = id;
+                // Kept as the app's row is once sent: synced if finished, no longer being edited.
+                dado["issincronizado"] = dado["isfinalizado"]?.GetValue<bool>() ?? false;
+                dado["iseditando"] = false;
                 foreach (var filho in tipo.Filhos)
                     foreach (var item in (dado[filho] as JsonArray ?? new JsonArray()).OfType<JsonObject>())
                         if (item.ContainsKey(tipo.Id))

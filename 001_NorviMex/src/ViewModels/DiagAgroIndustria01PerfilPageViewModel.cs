@@ -94,6 +94,18 @@ namespace NorviMex.ViewModels
         }
 
         /// <summary>
+        /// Each stored answer goes back through its _Selected setter, so the follow-up fields match
+        /// the saved record.
+        /// </summary>
+        public override void OnNavigatedTo(INavigationParameters parameters)
+        {
+            base.OnNavigatedTo(parameters);
+            perfilproprietario_Selected = DiagnosticoAgroindustria.perfilproprietario;
+            tiporesidencia_Selected = DiagnosticoAgroindustria.tiporesidencia;
+            meiodetransporte_Selected = DiagnosticoAgroindustria.meiodetransporte;
+        }
+
+        /// <summary>
         /// One flag per question this page counts; adding or removing a question changes the ratio
         /// CalculaSituacao works from.
         /// </summary>

@@ -19,12 +19,11 @@ namespace NorviMex.ViewModels
         }
 
         /// <summary>
-        /// This page writes situacao_05, the same slot as the rural credit page, so whichever page
-        /// was left last decides that value.
+        /// Completion goes into situacao_06, the slot the panel reads for this page.
         /// </summary>
         public override void OnNavigatedFrom(INavigationParameters parameters)
         {
-            DiagnosticoAgroindustria.situacao_05 = CalculaSituacao();
+            DiagnosticoAgroindustria.situacao_06 = CalculaSituacao();
             base.OnNavigatedFrom(parameters);
 
         }

@@ -53,8 +53,8 @@ namespace NorviMex.ViewModels
         }
         public async void CancelarComando()
         {
-            // No "Popup" key is sent here, so the list page runs its full base setup on return.
-            await NavigationService.GoBackAsync();
+            // The "Popup" key makes the list page only reload its list, as after a save.
+            await NavigationService.GoBackAsync(new NavigationParameters() { { "Popup", "CadastrarProducaoMedia" } });
         }
 
         public override void OnNavigatedTo(INavigationParameters parameters)
