@@ -3,7 +3,8 @@
 // Each item is one row: FlowItemsSource becomes ItemsSource and FlowColumnTemplate's content becomes
 // the row's ViewCell, bound to the item. FlowColumnCount is kept but does not lay items out side by
 // side (the device screen here is text). A tap on a row (Cell.OnTapped, which
-// ListView.NotifyRowTapped also calls) runs FlowItemTappedCommand with the row's item.
+// ListView.NotifyRowTapped also calls) keeps the row's item in FlowLastTappedItem and runs
+// FlowItemTappedCommand with it.
 using System.Collections;
 using System.Windows.Input;
 using Xamarin.Forms;
@@ -25,6 +26,9 @@ namespace DLToolkit.Forms.Controls
 
         public static readonly BindableProperty FlowItemTappedCommandProperty = BindableProperty.Create(
             nameof(FlowItemTappedCommand), typeof(ICommand), typeof(FlowListView), null);
+
+        public static readonly BindableProperty FlowLastTappedItemProperty = BindableProperty.Create(
+            nameof(FlowLastTappedItem), typeof(object), typeof(FlowListView), null);
 
         public FlowListView()
         {
@@ -55,6 +59,12 @@ namespace DLToolkit.Forms.Controls
             set => SetValue(FlowItemTappedCommandProperty, value);
         }
 
+        public object FlowLastTappedItem
+        {
+            get => GetValue(FlowLastTappedItemProperty);
+            set => SetValue(FlowLastTappedItemProperty, value);
+        }
+
         private void UpdateItemTemplate()
         {
             var columnTemplate = FlowColumnTemplate;
@@ -74,6 +84,7 @@ namespace DLToolkit.Forms.Controls
 
         private void OnItemTapped(object item)
         {
+            FlowLastTappedItem = item;
             var command = FlowItemTappedCommand;
             if (command != null && command.CanExecute(item))
                 command.Execute(item);

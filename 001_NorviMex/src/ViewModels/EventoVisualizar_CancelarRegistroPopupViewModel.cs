@@ -47,7 +47,7 @@ namespace NorviMex.ViewModels
 
             cancelarRegistroPontoService.Cancelar();
 
-            // The registration is saved only when the cancellation returns AcaoOk; any other
+            // The registration is saved only when the cancellation returns Sem_erro; any other
             // situation is shown as an error and nothing is saved.
             if (cancelarRegistroPontoService.Situacao == Core.Models.Enums.MensagemErroEnum.Sem_erro)
             {

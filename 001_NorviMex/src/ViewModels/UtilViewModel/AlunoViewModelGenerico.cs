@@ -80,7 +80,7 @@ namespace NorviMex.ViewModels.UtilViewModel
         {
 
             // Status of the three assessment sections; each counts as filled only in the
-            // Preenchido state.
+            // Completo state.
             bool[] preenchimentos = new bool[]
             {
                EventoPessoa.situacao_01 == SituacaoPreenchimentoDiagnosticoEnum.Completo
