@@ -89,7 +89,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
                         _logRepository.Incluir(LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado + "_" + this._programa, x.ToJson(), _usuarioid);
                         // Deletion is by server id, while the rows stay in listaBd and still take
                         // part in the later steps.
-                        _repository.Excluir(x.educturmadiagnosticoagroindustriaid);
+                        _repository.Excluir(x.diagnosticoagroindustriaid);
                     }
                 }
             }

@@ -83,7 +83,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
                 foreach (var x in listaparaexcluir)
                 {
                     _logRepository.Incluir(LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado + "_" + this._programa, x.ToJson(), _usuarioid);
-                    _repository.Excluir(x.educturmadiagnosticoapiculturaid);
+                    _repository.Excluir(x.diagnosticoapiculturaid);
                 }
             }
         }

@@ -115,7 +115,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
                     // The full row is written to the log as JSON before deletion, so the removed
                     // data can still be recovered.
                     this._logRepository.Incluir(LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado.ToString() + "_" + _programa, diagnostico.ToJson(), _usuarioid);
-                    this._repository.Excluir(diagnostico.educturmadiagnosticogranjaplusaviculturaid);
+                    this._repository.Excluir(diagnostico.diagnosticogranjaplusaviculuraid);
                 }
             }
         }

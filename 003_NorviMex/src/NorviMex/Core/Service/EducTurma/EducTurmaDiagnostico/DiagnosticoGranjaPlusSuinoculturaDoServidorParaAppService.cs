@@ -110,7 +110,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
                     // The log entry key is the marker name followed by "_" and the program name,
                     // with the row serialized as JSON.
                     this._logRepository.Incluir(LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado.ToString() + "_" + _programa, diagnostico.ToJson(), _usuarioid);
-                    this._repository.Excluir(diagnostico.educturmadiagnosticogranjaplussuinoculturaid);
+                    this._repository.Excluir(diagnostico.diagnosticogranjaplussuinoculturaid);
                 }
             }
         }

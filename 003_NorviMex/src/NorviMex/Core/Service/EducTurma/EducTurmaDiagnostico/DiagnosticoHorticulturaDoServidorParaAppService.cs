@@ -107,7 +107,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
                 )
                 {
                     this._logRepository.Incluir(LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado.ToString() + "_" + _programa, diagnostico.ToJson(), _usuarioid);
-                    this._repository.Excluir(diagnostico.educturmadiagnosticohorticulturaid);
+                    this._repository.Excluir(diagnostico.diagnosticohorticulturaid);
                 }
             }
         }

@@ -102,7 +102,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
                 foreach (var x in registroMaiorId)
                 {
                     _logRepository.Incluir($"{LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado.ToString()}_{_programa}", x.ToJson(), _usuarioid);
-                    _repository.Excluir(x.educturmadiagnosticopisciculturaid);
+                    _repository.Excluir(x.diagnosticopisciculturaid);
                 }
             }
         }
