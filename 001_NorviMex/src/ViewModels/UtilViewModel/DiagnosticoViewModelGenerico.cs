@@ -69,9 +69,9 @@ namespace NorviMex.ViewModels.UtilViewModel
         public abstract bool[] Preenchimentos();
 
         /// <summary>
-        /// All flags true gives concluido, some true gives em_preenchimento, and none gives
-        /// nao_iniciado. For example, {true, false, true} is em_preenchimento. An empty array
-        /// counts as concluido, because All is true when there are no elements.
+        /// All flags true gives Completo, some true gives Parcial, and none gives Pendente. For
+        /// example, {true, false, true} is Parcial. An empty array counts as Completo, because All
+        /// is true when there are no elements.
         /// </summary>
         protected SituacaoPreenchimentoDiagnosticoEnum CalculaSituacao()
         {
