@@ -194,7 +194,7 @@ namespace NorviMex.ViewModels
 
         public async void CancelarComando()
         {
-            await NavigationService.GoBackAsync();
+            await NavigationService.GoBackAsync(new NavigationParameters { { "Popup", "CadastrarCategoria" } });
         }
 
         /// <summary>

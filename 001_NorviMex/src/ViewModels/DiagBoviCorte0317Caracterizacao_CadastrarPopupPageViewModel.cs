@@ -62,7 +62,7 @@ namespace NorviMex.ViewModels
 
         public async void CancelarComando()
         {
-            await NavigationService.GoBackAsync();
+            await NavigationService.GoBackAsync(new NavigationParameters { { "Popup", "CadastrarPastagem" } });
         }
 
         /// <summary>

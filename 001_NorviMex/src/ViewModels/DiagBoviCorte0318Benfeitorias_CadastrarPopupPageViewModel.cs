@@ -75,7 +75,7 @@ namespace NorviMex.ViewModels
 
         public async void CancelarComando()
         {
-            await NavigationService.GoBackAsync();
+            await NavigationService.GoBackAsync(new NavigationParameters { { "Popup", "CadastrarBenfeitoria" } });
         }
 
         public override void OnNavigatedTo(INavigationParameters parameters)

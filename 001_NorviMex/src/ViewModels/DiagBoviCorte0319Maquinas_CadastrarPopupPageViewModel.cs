@@ -55,8 +55,7 @@ namespace NorviMex.ViewModels
         }
         public async void CancelarComando()
         {
-            // No "Popup" key is sent here, so the list page runs its full base setup on return.
-            await NavigationService.GoBackAsync();
+            await NavigationService.GoBackAsync(new NavigationParameters { { "Popup", "CadastrarMaquinas" } });
         }
 
         public override void OnNavigatedTo(INavigationParameters parameters)

@@ -154,14 +154,14 @@ namespace NorviMex.Tests.App
         }
 
         [Fact]
-        public void Baixar_do_painel_substitui_a_copia_local_pela_do_servidor_e_sem_conexao_avisa()
+        public async System.Threading.Tasks.Task Baixar_do_painel_substitui_a_copia_local_pela_do_servidor_e_sem_conexao_avisa()
         {
             using (var t = new Telefone())
             {
                 var painel = AbrirPainel(t, "FAZENDA SANTA LUZIA");
                 var salvo = new educturmadiagnostico { educturmapessoapropriedadeid = 7002, datadiagnostico = DateTime.Today, origemprodutor = 1, conhecimentoinformatica = "AVANÇADO", distanciamunicipio = "30", rotaacesso = "RUIM O ANO TODO" };
-                Assert.True(new RepositoryRestfulWrapper(t.Url, Pessoa.JwtToken).DiagnosticoPadraoService
-                    .Post(new BraviTro.ModelData.DTO.EducTurma.EducTurmaDiagnosticoPadraoEnvioDTO { operacao = "I", educturmadiagnostico = salvo }).Result.IsSucesso);
+                Assert.True((await new RepositoryRestfulWrapper(t.Url, Pessoa.JwtToken).DiagnosticoPadraoService
+                    .Post(new BraviTro.ModelData.DTO.EducTurma.EducTurmaDiagnosticoPadraoEnvioDTO { operacao = "I", educturmadiagnostico = salvo })).IsSucesso);
 
                 t.Respostas = new[] { "Não" };
                 t.Phone.Tap("refresh_branco.png");
@@ -174,7 +174,7 @@ namespace NorviMex.Tests.App
                 Assert.Equal(SituacaoPreenchimentoDiagnosticoEnum.Completo, Situacao(painel, "1. Formulário"));
                 Assert.Equal(SituacaoPreenchimentoDiagnosticoEnum.Pendente, Situacao(painel, "2. Estrutura"));
 
-                t.Servidor.StopAsync().Wait();
+                await t.Servidor.StopAsync();
                 t.Respostas = new[] { "Sim" };
                 t.Phone.Tap("refresh_branco.png");
                 Assert.Contains(t.Alertas, a => a.Contains("Verifique sua conexão"));
