@@ -1,5 +1,5 @@
 // Stand-in for the app's REST server (not available here): its data. The seed (users, their events,
-// properties and students) is read from the data file; what the app sends is kept in memory in one JSON
+// properties, students and follow-ups) is read from the data file; what the app sends is kept in memory in one JSON
 // object and written to <storage>/estado.json after every change (reloaded on the next start).
 using System;
 using System.Collections.Generic;
@@ -30,9 +30,21 @@ namespace NorviMex.Server
             Directory.CreateDirectory(Pasta);
             Dados = JsonNode.Parse(File.ReadAllText(arquivoDados), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }).AsObject();
             _arquivoEstado = Path.Combine(Pasta, "estado.json");
-            Estado = File.Exists(_arquivoEstado) ? JsonNode.Parse(File.ReadAllText(_arquivoEstado)).AsObject() : new JsonObject();
+            var novo = !File.Exists(_arquivoEstado);
+            Estado = novo ? new JsonObject() : JsonNode.Parse(File.ReadAllText(_arquivoEstado)).AsObject();
             foreach (var lista in Listas)
                 if (Estado[lista] == null) Estado[lista] = new JsonArray();
+            // A fresh state starts with the users' follow-ups of the data file, kept as if each user had sent them.
+            if (novo)
+                foreach (var usuario in Usuarios)
+                    foreach (var acompanhamento in DoUsuario(usuario, "acompanhamentos"))
+                    {
+                        var copia = acompanhamento.DeepClone().AsObject();
+                        copia["auditoriausuarioid"] = Int(usuario, "usuarioid");
+                        foreach (var produto in copia["educateracompanhamentomaisinovacaoproduto"].AsArray())
+                            produto["educateracompanhamentomaisinovacaoid"] = Int(copia, "educateracompanhamentomaisinovacaoid");
+                        Lista("acompanhamentos").Add(copia);
+                    }
             if (Estado["diagnosticos"] == null) Estado["diagnosticos"] = new JsonObject();
             if (Estado["proximoid"] == null) Estado["proximoid"] = 1000;
         }

@@ -98,7 +98,7 @@ namespace NorviMex.Tests.App
                 Assert.Equal(new[] { 0, 11, 0, 1 }, new[] { vm.QtdeTotalDiagnosticosParaSincronizar, vm.QtdeTotalDiagnosticosSincronizados, vm.QtdeTotalAcompanhamentoParaSincronizar, vm.QtdeTotalAcompanhamentoSincronizados });
                 var servidor = Estado(t);
                 Assert.Equal(11, servidor["diagnosticos"].AsObject().Count(d => d.Value.AsArray().Count == 1));
-                Assert.Single(servidor["acompanhamentos"].AsArray());
+                Assert.Single(servidor["acompanhamentos"].AsArray(), a => (int)a["anomes"] == 202405);
                 Assert.Empty(t.Phone.Errors);
             }
         }
