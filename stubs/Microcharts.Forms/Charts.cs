@@ -1,5 +1,5 @@
 // Stand-in for Microcharts (not available here): the chart model the home page builds, a
-// DonutChart holding Entries (value, labels, SkiaSharp colour). Nothing is drawn.
+// DonutChart holding Entries (value, SkiaSharp colour). Nothing is drawn.
 using System.Collections.Generic;
 using SkiaSharp;
 
@@ -22,10 +22,6 @@ namespace Microcharts
         }
 
         public float Value { get; }
-
-        public string Label { get; set; }
-
-        public string ValueLabel { get; set; }
 
         public SKColor Color { get; set; }
     }

@@ -21,14 +21,7 @@ namespace Prism.Ioc
         void RegisterForNavigation<TView, TViewModel>(string name = null) where TView : Page where TViewModel : class;
     }
 
-    public interface IContainerProvider
-    {
-        object Resolve(Type type);
-
-        T Resolve<T>();
-    }
-
-    public class PrismContainer : IContainerRegistry, IContainerProvider
+    public class PrismContainer : IContainerRegistry
     {
         private static PrismContainer _current;
 
@@ -53,16 +46,11 @@ namespace Prism.Ioc
             _viewModels[typeof(TView)] = typeof(TViewModel);
         }
 
-        public object Resolve(Type type) => Resolve(type, null);
-
-        public T Resolve<T>() => (T)Resolve(typeof(T), null);
-
         /// <summary>Builds a type; services asked for by constructors are bound to the given page.</summary>
         public object Resolve(Type type, Page page)
         {
             if (type == typeof(INavigationService)) return new PageNavigationService(page);
             if (type == typeof(IPageDialogService)) return new PageDialogService();
-            if (type == typeof(IContainerProvider) || type == typeof(IContainerRegistry)) return this;
             if (type.IsInterface || type.IsAbstract) throw new InvalidOperationException($"No implementation known for {type.FullName}.");
 
             ConstructorInfo ctor = type.GetConstructors().OrderByDescending(c => c.GetParameters().Length).FirstOrDefault();

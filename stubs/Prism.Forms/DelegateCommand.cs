@@ -19,8 +19,6 @@ namespace Prism.Commands
         public bool CanExecute(object parameter) => true;
 
         public void Execute(object parameter) => _execute();
-
-        public void Execute() => _execute();
     }
 
     public class DelegateCommand<T> : ICommand
@@ -37,7 +35,5 @@ namespace Prism.Commands
         public bool CanExecute(object parameter) => true;
 
         public void Execute(object parameter) => _execute(parameter == null ? default : (T)parameter);
-
-        public void Execute(T parameter) => _execute(parameter);
     }
 }

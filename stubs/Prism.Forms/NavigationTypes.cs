@@ -1,6 +1,5 @@
 // Stand-in for Prism.Forms (not available here): the Prism.Navigation contracts the app calls:
 // INavigationService, INavigationResult, INavigationAware, INavigationParameters/NavigationParameters.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -14,18 +13,13 @@ namespace Prism.Navigation
         Task<INavigationResult> GoBackAsync(INavigationParameters parameters = null, bool? useModalNavigation = null, bool animated = true);
     }
 
+    /// <summary>The outcome of a navigation (nothing in the app reads it).</summary>
     public interface INavigationResult
     {
-        bool Success { get; }
-
-        Exception Exception { get; }
     }
 
     public class NavigationResult : INavigationResult
     {
-        public bool Success { get; set; }
-
-        public Exception Exception { get; set; }
     }
 
     /// <summary>Called on the page and on its BindingContext when navigation leaves or reaches it.</summary>

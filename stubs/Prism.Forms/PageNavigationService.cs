@@ -53,12 +53,12 @@ namespace Prism.Navigation
                     if (back < segments.Length)
                         await NavigateRelativeAsync(from, segments.Skip(back).ToArray(), parameters, useModalNavigation, animated);
                 }
-                return new NavigationResult { Success = true };
+                return new NavigationResult();
             }
             catch (Exception ex)
             {
                 Console.Error.WriteLine($"NavigateAsync(\"{name}\") failed: {ex}");
-                return new NavigationResult { Success = false, Exception = ex };
+                return new NavigationResult();
             }
         }
 
@@ -68,12 +68,12 @@ namespace Prism.Navigation
             try
             {
                 await PopAsync(Page ?? Leaf(TopPage()), 1, parameters, animated);
-                return new NavigationResult { Success = true };
+                return new NavigationResult();
             }
             catch (Exception ex)
             {
                 Console.Error.WriteLine($"GoBackAsync failed: {ex}");
-                return new NavigationResult { Success = false, Exception = ex };
+                return new NavigationResult();
             }
         }
 

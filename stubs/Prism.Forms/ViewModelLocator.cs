@@ -14,8 +14,6 @@ namespace Prism.Mvvm
 
         public static bool? GetAutowireViewModel(BindableObject bindable) => (bool?)bindable.GetValue(AutowireViewModelProperty);
 
-        public static void SetAutowireViewModel(BindableObject bindable, bool? value) => bindable.SetValue(AutowireViewModelProperty, value);
-
         private static void OnAutowireViewModelChanged(BindableObject bindable, object oldValue, object newValue)
         {
             if ((bool?)newValue == true && bindable is Page page)

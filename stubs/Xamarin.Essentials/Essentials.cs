@@ -11,16 +11,13 @@ namespace Xamarin.Essentials
 {
     public class Location
     {
-        public Location() { }
         public Location(double latitude, double longitude) { Latitude = latitude; Longitude = longitude; }
         public double Latitude { get; set; }
         public double Longitude { get; set; }
         public double? Altitude { get; set; }
         public double? Accuracy { get; set; }
         public double? Speed { get; set; }
-        public double? Course { get; set; }
         public DateTimeOffset Timestamp { get; set; } = DateTimeOffset.UtcNow;
-        public bool IsFromMockProvider { get; set; }
     }
 
     /// <summary>Key/value pairs kept in a file in the app's data folder.</summary>

@@ -11,9 +11,7 @@ namespace Android.App
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute
     {
-        public string Label { get; set; }
         public string Theme { get; set; }
-        public string Icon { get; set; }
         public bool MainLauncher { get; set; }
         public bool NoHistory { get; set; }
     }
@@ -74,12 +72,12 @@ namespace Android.App
 
     public enum NotificationImportance
     {
-        None = 0, Min = 1, Low = 2, Default = 3, High = 4, Max = 5
+        Default = 3
     }
 
     public enum NotificationDefaults
     {
-        All = -1, Sound = 1, Vibrate = 2, Lights = 4
+        All = -1
     }
 
     public class NotificationChannel

@@ -72,7 +72,6 @@ namespace Android.Content
 
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
-        public string GetStringExtra(string name) => extras.TryGetValue(name, out var value) ? value : null;
     }
 
     // Reads the head's AndroidManifest.xml, copied beside the app at build.
@@ -122,7 +121,7 @@ namespace Android.Content.Res
         // A console has no display: the phone reports a 360x640 screen at the baseline density.
         public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics
         {
-            WidthPixels = 360, HeightPixels = 640, Density = 1f, ScaledDensity = 1f, DensityDpi = 160
+            WidthPixels = 360, HeightPixels = 640, Density = 1f
         };
     }
 }

@@ -20,8 +20,6 @@ namespace Xamarin.Forms
     {
         static readonly object alertSubscriber = new object();
 
-        public static bool IsInitialized { get; private set; }
-
         public static void Init(global::Android.Content.Context activity, global::Android.OS.Bundle bundle)
         {
             var phone = Phone.Running;
@@ -36,7 +34,6 @@ namespace Xamarin.Forms
             MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(alertSubscriber, Page.ActionSheetSignalName);
             MessagingCenter.Subscribe<Page, AlertArguments>(alertSubscriber, Page.AlertSignalName, (page, args) => Phone.Running.ShowAlert(new PhoneAlert(args)));
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(alertSubscriber, Page.ActionSheetSignalName, (page, args) => Phone.Running.ShowAlert(new PhoneAlert(args)));
-            IsInitialized = true;
         }
     }
 

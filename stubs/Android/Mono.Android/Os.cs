@@ -16,12 +16,8 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
-        JellyBeanMr2 = 18,
-        N = 24,
         O = 26,
-        OMr1 = 27,
-        P = 28,
-        Q = 29
+        OMr1 = 27
     }
 
     public static class Build
@@ -155,23 +151,17 @@ namespace Android.Util
         public int WidthPixels { get; set; }
         public int HeightPixels { get; set; }
         public float Density { get; set; }
-        public float ScaledDensity { get; set; }
-        public int DensityDpi { get; set; }
     }
 
     public enum ComplexUnitType
     {
-        Px = 0, Dip = 1, Sp = 2
+        Dip = 1
     }
 
     public static class TypedValue
     {
-        public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics) => unit switch
-        {
-            ComplexUnitType.Dip => value * metrics.Density,
-            ComplexUnitType.Sp => value * metrics.ScaledDensity,
-            _ => value
-        };
+        public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics) =>
+            unit == ComplexUnitType.Dip ? value * metrics.Density : value;
     }
 
     // The log goes to standard error, apart from the screen.

@@ -54,7 +54,7 @@ namespace Android.StandIn
         // Exceptions the app did not handle on the main thread or in the messaging service.
         public List<Exception> Errors { get; } = new List<Exception>();
         // Answers alerts as they come (the button text, or null to leave it on screen); unset: the alert
-        // waits on screen for Answer or a tap.
+        // waits on screen for a tap.
         public Func<PhoneAlert, string> Answerer { get; set; }
         public bool Closed { get; private set; }
         public Activity Activity => activities.LastOrDefault();
@@ -253,13 +253,13 @@ namespace Android.StandIn
                 if (alert != null)
                 {
                     foreach (var button in alert.Buttons)
-                        Add(list, "button", button, alert, tap: () => AnswerNow(button));
+                        Add(list, "button", button, tap: () => AnswerNow(button));
                     return list;
                 }
                 var page = Page;
                 if (page == null) return list;
                 foreach (var item in Chain().SelectMany(p => p.ToolbarItems))
-                    Add(list, "toolbar", item.Text ?? ImageName(item.IconImageSource), item,
+                    Add(list, "toolbar", item.Text ?? ImageName(item.IconImageSource),
                         tap: () => { if (((IMenuItemController)item).IsEnabled) ((IMenuItemController)item).Activate(); });
                 if (page is ContentPage content && content.Content != null) Walk(content.Content, list);
                 return list;
@@ -283,9 +283,9 @@ namespace Android.StandIn
             return text.ToString();
         }
 
-        static void Add(List<PhoneElement> list, string kind, string text, object target, Action tap = null, Action<string> type = null, Action<int> pick = null)
+        static void Add(List<PhoneElement> list, string kind, string text, Action tap = null, Action<string> type = null, Action<int> pick = null)
         {
-            list.Add(new PhoneElement(list.Count + 1, kind, text, target) { Tap = tap, Type = type, Pick = pick });
+            list.Add(new PhoneElement(list.Count + 1, kind, text) { Tap = tap, Type = type, Pick = pick });
         }
 
         static string ImageName(ImageSource source) => source switch
@@ -306,27 +306,27 @@ namespace Android.StandIn
             {
                 case Label label:
                     var text = label.FormattedText?.ToString() ?? label.Text;
-                    if (tapGesture != null) Add(list, "tap", text, label, tap: () => tapGesture.SendTapped(label));
-                    else if (!string.IsNullOrEmpty(text)) Add(list, "label", text, label);
+                    if (tapGesture != null) Add(list, "tap", text, tap: () => tapGesture.SendTapped(label));
+                    else if (!string.IsNullOrEmpty(text)) Add(list, "label", text);
                     return;
                 case Entry entry:
-                    Add(list, "entry", $"{entry.Placeholder}: {(entry.IsPassword ? new string('•', entry.Text?.Length ?? 0) : entry.Text)}{Disabled(entry)}", entry,
+                    Add(list, "entry", $"{entry.Placeholder}: {(entry.IsPassword ? new string('•', entry.Text?.Length ?? 0) : entry.Text)}{Disabled(entry)}",
                         type: t => { if (entry.IsEnabled && !entry.IsReadOnly) entry.Text = t; });
                     return;
                 case Editor editor:
-                    Add(list, "editor", $"{editor.Placeholder}: {editor.Text}{Disabled(editor)}", editor,
+                    Add(list, "editor", $"{editor.Placeholder}: {editor.Text}{Disabled(editor)}",
                         type: t => { if (editor.IsEnabled && !editor.IsReadOnly) editor.Text = t; });
                     return;
                 case Button button:
-                    Add(list, "button", button.Text + Disabled(button), button, tap: () => { if (button.IsEnabled) ((IButtonController)button).SendClicked(); });
+                    Add(list, "button", button.Text + Disabled(button), tap: () => { if (button.IsEnabled) ((IButtonController)button).SendClicked(); });
                     return;
                 case ImageButton imageButton:
-                    Add(list, "image button", ImageName(imageButton.Source) + Disabled(imageButton), imageButton,
+                    Add(list, "image button", ImageName(imageButton.Source) + Disabled(imageButton),
                         tap: () => { if (imageButton.IsEnabled) ((IButtonController)imageButton).SendClicked(); });
                     return;
                 case Picker picker:
                     var items = string.Join(", ", picker.Items.Select((item, i) => $"#{i + 1} {item}"));
-                    Add(list, "picker", $"{picker.Title}: {(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "")}{Disabled(picker)}  ({items})", picker,
+                    Add(list, "picker", $"{picker.Title}: {(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "")}{Disabled(picker)}  ({items})",
                         pick: k =>
                         {
                             if (k < 1 || k > picker.Items.Count) throw new ArgumentException($"The picker has items 1 to {picker.Items.Count}.");
@@ -335,13 +335,13 @@ namespace Android.StandIn
                         type: t => { if (picker.IsEnabled) picker.SelectedIndex = picker.Items.IndexOf(t); });
                     return;
                 case Switch toggle:
-                    Add(list, "switch", (toggle.IsToggled ? "on" : "off") + Disabled(toggle), toggle, tap: () => { if (toggle.IsEnabled) toggle.IsToggled = !toggle.IsToggled; });
+                    Add(list, "switch", (toggle.IsToggled ? "on" : "off") + Disabled(toggle), tap: () => { if (toggle.IsEnabled) toggle.IsToggled = !toggle.IsToggled; });
                     return;
                 case CheckBox check:
-                    Add(list, "checkbox", (check.IsChecked ? "[x]" : "[ ]") + Disabled(check), check, tap: () => { if (check.IsEnabled) check.IsChecked = !check.IsChecked; });
+                    Add(list, "checkbox", (check.IsChecked ? "[x]" : "[ ]") + Disabled(check), tap: () => { if (check.IsEnabled) check.IsChecked = !check.IsChecked; });
                     return;
                 case DatePicker date:
-                    Add(list, "date", date.Date.ToString(string.IsNullOrEmpty(date.Format) ? "d" : date.Format) + Disabled(date), date,
+                    Add(list, "date", date.Date.ToString(string.IsNullOrEmpty(date.Format) ? "d" : date.Format) + Disabled(date),
                         type: t => { if (date.IsEnabled) date.Date = DateTime.Parse(t); });
                     return;
                 case ListView listView:
@@ -351,15 +351,15 @@ namespace Android.StandIn
                     {
                         int index = i;
                         var cell = cells[i];
-                        Add(list, "item", string.Join(" | ", CellTexts(cell)) + Disabled(listView), cell,
+                        Add(list, "item", string.Join(" | ", CellTexts(cell)) + Disabled(listView),
                             tap: () => { if (listView.IsEnabled && cell.IsEnabled) listView.NotifyRowTapped(index, cell); });
                     }
-                    if (tapGesture != null) Add(list, "tap", "", listView, tap: () => tapGesture.SendTapped(listView));
+                    if (tapGesture != null) Add(list, "tap", "", tap: () => tapGesture.SendTapped(listView));
                     if (listView.Footer is View footer) Walk(footer, list);
                     return;
             }
             if (tapGesture != null)
-                Add(list, "tap", Texts(element).FirstOrDefault() ?? "", element, tap: () => tapGesture.SendTapped((View)element));
+                Add(list, "tap", Texts(element).FirstOrDefault() ?? "", tap: () => tapGesture.SendTapped((View)element));
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 Walk(child, list);
         }
@@ -409,13 +409,6 @@ namespace Android.StandIn
         {
             var pick = Element(number).Pick ?? throw new ArgumentException($"Element {number} is not a picker.");
             Act(() => pick(k));
-        }
-
-        // Answers the alert on screen with the button that reads `button`.
-        public void Answer(string button)
-        {
-            if (Alert == null) throw new InvalidOperationException("There is no alert on the screen.");
-            Act(() => AnswerNow(button));
         }
 
         // Back: dismisses an alert, else goes to the activity (Forms pops the modal or navigation page;

@@ -5,17 +5,15 @@ namespace Android.StandIn
 {
     public sealed class PhoneElement
     {
-        internal PhoneElement(int number, string kind, string text, object target)
+        internal PhoneElement(int number, string kind, string text)
         {
-            Number = number; Kind = kind; Text = text; Target = target;
+            Number = number; Kind = kind; Text = text;
         }
 
         public int Number { get; }
         // label, entry, editor, button, image button, picker, switch, checkbox, date, item, toolbar, tap
         public string Kind { get; }
         public string Text { get; }
-        // The Xamarin.Forms element (the cell for list items, the item for toolbar items).
-        public object Target { get; }
 
         internal Action Tap { get; set; }
         internal Action<string> Type { get; set; }

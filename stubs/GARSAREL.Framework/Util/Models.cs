@@ -1,7 +1,5 @@
 // Stand-in for the in-house GARSAREL framework (Util.Models): the alert a service hands to its page,
 // and the audit markers of the models.
-using System;
-
 namespace GARSAREL.Framework.Util.Models
 {
     public class AlertaViewModel
@@ -23,11 +21,9 @@ namespace GARSAREL.Framework.Util.Models.Auditoria
 {
     public interface IAuditoria
     {
-        DateTime? auditoriadatahora { get; set; }
     }
 
     public interface IAuditoriaUsuario
     {
-        int? auditoriausuarioid { get; set; }
     }
 }

@@ -24,8 +24,6 @@ namespace GARSAREL.Framework.Util.Util
             _controller = controller;
         }
 
-        protected GenericRest(Url servidor, string controller) : this(servidor?.ToString(), controller) { }
-
         protected Url Servidor { get; set; }
 
         protected void SetToken(string token) => _token = token;

@@ -12,15 +12,9 @@ namespace GARSAREL.Framework.XamarinSqLite.Repository
         object locker { get; }
     }
 
+    /// <summary>Marks a repository (the importers take one).</summary>
     public interface IGenericRepository<T>
     {
-        TableQuery<T> ObterTodos();
-        void Incluir(T entidade);
-        void Incluir(List<T> entidades);
-        void Alterar(T entidade);
-        void Alterar(ICollection<T> entidades);
-        void Excluir(int id);
-        List<TQ> SqlQuery<TQ>(string sql, params object[] args) where TQ : new();
     }
 
     public class GenericRepository<T> : IGenericRepository<T> where T : new()

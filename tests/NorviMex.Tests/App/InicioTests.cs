@@ -34,7 +34,7 @@ namespace NorviMex.Tests.App
                     // As the navigation service makes a page: the registered type, then its view model.
                     var pagina = PrismContainer.Current.CreatePage(tipo.Name);
                     if (ViewModelLocator.GetAutowireViewModel(pagina) == null)
-                        ViewModelLocator.SetAutowireViewModel(pagina, true);
+                        pagina.SetValue(ViewModelLocator.AutowireViewModelProperty, true);
                     var vm = PrismContainer.Current.GetViewModelType(tipo);
                     Assert.True(vm != null, tipo.Name);
                     Assert.IsType(vm, pagina.BindingContext);

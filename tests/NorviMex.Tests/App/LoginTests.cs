@@ -22,7 +22,7 @@ namespace NorviMex.Tests.App
                 var vm = t.ViewModel<LoginPageViewModel>();
                 vm.Login = "maria";
                 vm.Senha = "1234";
-                NaTela(t, () => vm.BtnLoginCommand.Execute());
+                NaTela(t, () => vm.BtnLoginCommand.Execute(null));
 
                 Assert.IsType<HomePage>(t.Pagina);
                 var home = t.ViewModel<HomePageViewModel>();

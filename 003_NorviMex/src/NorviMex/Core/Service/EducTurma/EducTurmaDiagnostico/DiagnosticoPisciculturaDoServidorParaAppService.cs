@@ -87,7 +87,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
 
         /// <summary>
         /// Per property, the newest row by audit timestamp is kept. Each older row is written to
-        /// the log as JSON, then deleted by its server id.
+        /// the log as JSON, then deleted by its local key.
         /// </summary>
         private void FixExcluirDiagnosticoDuplicado(List<educturmadiagnosticopiscicultura> listaBd)
         {
