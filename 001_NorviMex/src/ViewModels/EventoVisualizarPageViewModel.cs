@@ -97,7 +97,7 @@ namespace NorviMex.ViewModels
                     {
 
                         // Declared outside the try so the catch can restore the button from its
-                        // state; if this constructor throws, the catch itself dereferences null.
+                        // state; if this constructor throws, there is no state to restore.
                         registrarPonto = new RegistrarPontoService(_evento, RepositoryWrapper, Utils.Versao.Value, Utils.Identificacao.Value);
 
                         // Validation runs before any GPS work, so a rejected request never touches
@@ -192,7 +192,8 @@ namespace NorviMex.ViewModels
                         // Any exception shows the GPS message, even when the failure came from
                         // recording the action.
                         await _pageDialogService.DisplayAlertAsync("Erro", "Erro ao obter coordenadas do GPS. Verifique se o GPS está ativo.", "Ok");
-                        MudaSituacaoBotaoCheckinCheckout(registrarPonto.RegistrarPonto.SituacaoEventoEnum);
+                        if (registrarPonto != null)
+                            MudaSituacaoBotaoCheckinCheckout(registrarPonto.RegistrarPonto.SituacaoEventoEnum);
                     }
                 }
             }

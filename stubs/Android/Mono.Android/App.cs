@@ -72,7 +72,7 @@ namespace Android.App
 
     public enum NotificationImportance
     {
-        Default = 3
+        Default
     }
 
     public enum NotificationDefaults
@@ -133,7 +133,7 @@ namespace Android.App
     [Flags]
     public enum PendingIntentFlags
     {
-        UpdateCurrent = 0x08000000
+        UpdateCurrent = 1
     }
 
     public class PendingIntent

@@ -10,7 +10,7 @@ namespace Android.Content
 {
     public abstract class Context
     {
-        public const string LocationService = "location";
+        public const string LocationService = "LocationService";
         public const string NotificationService = "notification";
 
         static readonly Dictionary<string, object> services = new Dictionary<string, object>();
@@ -55,8 +55,8 @@ namespace Android.Content
     [Flags]
     public enum ActivityFlags
     {
-        ClearTop = 0x04000000,
-        NewTask = 0x10000000
+        ClearTop = 1,
+        NewTask = 2
     }
 
     public class Intent

@@ -63,9 +63,9 @@ namespace Xamarin.Forms
         public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
         {
             NamedSize.Micro => 10,
-            NamedSize.Small => 14,
-            NamedSize.Medium => 17,
-            NamedSize.Large => 22,
+            NamedSize.Small => 12,
+            NamedSize.Medium => 14,
+            NamedSize.Large => 18,
             NamedSize.Body => 16,
             NamedSize.Caption => 12,
             NamedSize.Header => 96,

@@ -34,12 +34,12 @@ namespace Android.Provider
 {
     public static class Settings
     {
-        public const string ActionLocationSourceSettings = "android.settings.LOCATION_SOURCE_SETTINGS";
-        public const string ActionDateSettings = "android.settings.DATE_SETTINGS";
+        public const string ActionLocationSourceSettings = "LocationSourceSettings";
+        public const string ActionDateSettings = "DateSettings";
 
         public static class Secure
         {
-            public const string AndroidId = "android_id";
+            public const string AndroidId = "AndroidId";
 
             public static string GetString(ContentResolver resolver, string name) => name switch
             {
@@ -52,8 +52,8 @@ namespace Android.Provider
         public static class Global
         {
             public const string DevelopmentSettingsEnabled = "development_settings_enabled";
-            public const string AutoTime = "auto_time";
-            public const string AutoTimeZone = "auto_time_zone";
+            public const string AutoTime = "AutoTime";
+            public const string AutoTimeZone = "AutoTimeZone";
 
             public static string GetString(ContentResolver resolver, string name) => name switch
             {
