@@ -62,7 +62,7 @@ namespace NorviMex.Tests.App
                     ("Valor médio (R$/cabeça)", "1500"), ("Quantidade vendida", "2"), ("Peso individual (kg)", "400"), ("Rendimento de carcaça (%)", "50"),
                     ("Valor unitário", "300"), ("Movimento de saída", "4"), ("Peso médio de saída", "180") })
                     Digitar(t, rotulo, valor);
-                NaTela(t, () => t.Pagina.FindByName<Entry>("qtdemorte").SendCompleted());      // the keyboard's return key calculates
+                t.NaTela(() => t.Pagina.FindByName<Entry>("qtdemorte").SendCompleted());      // the keyboard's return key calculates
                 Assert.Equal(20 + 5 - 1 + 3 - 2 - 4, t.ViewModel<AcompBoviCorte0302MovimentacaoPageViewModel>().qtdeatual);
                 t.Phone.Tap("Salvar");
 

@@ -26,8 +26,7 @@ namespace NorviMex.Tests.App
                 t.Phone.Tap("Ajuda");
                 var vm = t.ViewModel<ConfiguracaoPageViewModel>();
                 t.Respostas = new[] { "Sim" };
-                t.Phone.MainThread.Post(_ => vm.BtnExportarBancoCommand.Execute(null), null);
-                t.Phone.Pump();
+                t.NaTela(() => vm.BtnExportarBancoCommand.Execute(null));
 
                 Assert.Equal("Sucesso!: Operação realizada com sucesso!", t.Alertas.Last());
                 var pasta = Directory.GetDirectories(Path.Combine(t.Home, "servidor", "backups")).Single();

@@ -14,7 +14,7 @@ namespace NorviMex.Tests.App
         private static Diagnostico02ProdutorPainelPageViewModel AbrirPrograma(Telefone t, string propriedade, string programa)
         {
             var painel = AbrirPainel(t, propriedade);
-            NaTela(t, () => painel.BtnVisualizarTopicosCommand.Execute(painel.Programas.Single(p => p.Descricao == programa)));
+            t.NaTela(() => painel.BtnVisualizarTopicosCommand.Execute(painel.Programas.Single(p => p.Descricao == programa)));
             return painel;
         }
 
@@ -44,7 +44,7 @@ namespace NorviMex.Tests.App
             t.Phone.Tap("Diagnóstico e Acompanh.");
             t.Phone.Tap(propriedade);
             var painel = t.ViewModel<Diagnostico02ProdutorPainelPageViewModel>();
-            NaTela(t, () => painel.BtnVisualizarTopicosCommand.Execute(painel.Programas.Single(p => p.Descricao == programa)));
+            t.NaTela(() => painel.BtnVisualizarTopicosCommand.Execute(painel.Programas.Single(p => p.Descricao == programa)));
             return painel;
         }
 

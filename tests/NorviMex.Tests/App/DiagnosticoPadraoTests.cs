@@ -16,12 +16,6 @@ namespace NorviMex.Tests.App
         internal static void Escolher(Telefone t, string rotulo, int k) => t.Phone.Pick(t.Phone.Find(rotulo) + 1, k);
         internal static void Digitar(Telefone t, string rotulo, string texto) => t.Phone.Type(t.Phone.Find(rotulo) + 1, texto);
 
-        // Runs `acao` on the phone's main thread, as a tap would, and waits until the app is idle.
-        internal static void NaTela(Telefone t, Action acao)
-        {
-            t.Phone.MainThread.Post(_ => acao(), null);
-            t.Phone.Pump();
-        }
 
         internal static Diagnostico02ProdutorPainelPageViewModel AbrirPainel(Telefone t, string propriedade, string login = "maria", string senha = "1234")
         {
@@ -51,16 +45,16 @@ namespace NorviMex.Tests.App
                     Assert.Equal(5, propriedades.Count);
                     foreach (var propriedade in propriedades)
                     {
-                        NaTela(t, () => t.ViewModel<Diagnostico01ProdutorViewModel>().VisualizarEventoCommand.Execute(propriedade));
+                        t.NaTela(() => t.ViewModel<Diagnostico01ProdutorViewModel>().VisualizarEventoCommand.Execute(propriedade));
                         var painel = t.ViewModel<Diagnostico02ProdutorPainelPageViewModel>();
                         Assert.Equal("DIAGNÓSTICO PADRÃO", painel.Programas[0].Descricao);
                         foreach (var programa in painel.Programas.Where(p => !p.Descricao.StartsWith("ACOMPANHAMENTO")).ToList())
                         {
-                            NaTela(t, () => painel.BtnVisualizarTopicosCommand.Execute(programa));
+                            t.NaTela(() => painel.BtnVisualizarTopicosCommand.Execute(programa));
                             Assert.NotEmpty(painel.Areas);
                             foreach (var area in painel.Areas.ToList())
                             {
-                                NaTela(t, () => painel.VisualizarCommand.Execute(area));
+                                t.NaTela(() => painel.VisualizarCommand.Execute(area));
                                 Assert.Equal(area.Page, t.Pagina.GetType().Name);
                                 Assert.NotNull(t.Pagina.BindingContext);
                                 t.Phone.Back();

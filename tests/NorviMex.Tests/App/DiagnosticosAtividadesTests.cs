@@ -247,7 +247,7 @@ namespace NorviMex.Tests.App
             t.Phone.Tap("Diagnóstico e Acompanh.");
             var lista = t.ViewModel<Diagnostico01ProdutorViewModel>();
             var item = lista.ListaPropriedades.Single(p => p.educturmapessoapropriedadeid == propriedade);
-            NaTela(t, () => lista.VisualizarEventoCommand.Execute(item));
+            t.NaTela(() => lista.VisualizarEventoCommand.Execute(item));
             t.Phone.Tap("DIAGNÓSTICO ESPECÍFICO");
             return t.ViewModel<Diagnostico02ProdutorPainelPageViewModel>();
         }
@@ -275,14 +275,9 @@ namespace NorviMex.Tests.App
         private static void Formulario(Telefone t, params (string Rotulo, string Texto)[] campos)
         {
             foreach (var (rotulo, texto) in campos)
-                t.Phone.Type(t.Phone.Find(rotulo) + 1, texto);
+                DiagnosticoPadraoTests.Digitar(t, rotulo, texto);
         }
 
-        private static void NaTela(Telefone t, Action acao)
-        {
-            t.Phone.MainThread.Post(_ => acao(), null);
-            t.Phone.Pump();
-        }
 
         /// <summary>Answers every unanswered question of a record ("x", or the type's default).</summary>
         private static void Preencher(object modelo)

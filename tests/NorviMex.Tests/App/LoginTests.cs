@@ -22,7 +22,7 @@ namespace NorviMex.Tests.App
                 var vm = t.ViewModel<LoginPageViewModel>();
                 vm.Login = "maria";
                 vm.Senha = "1234";
-                NaTela(t, () => vm.BtnLoginCommand.Execute(null));
+                t.NaTela(() => vm.BtnLoginCommand.Execute(null));
 
                 Assert.IsType<HomePage>(t.Pagina);
                 var home = t.ViewModel<HomePageViewModel>();
@@ -46,7 +46,7 @@ namespace NorviMex.Tests.App
                 t.Entrar("maria", "");
                 t.Phone.Type("Senha", "errada");
                 // the Return key on the password entry
-                NaTela(t, () => ((Entry)((ContentPage)t.Pagina).FindByName("Senha")).SendCompleted());
+                t.NaTela(() => ((Entry)((ContentPage)t.Pagina).FindByName("Senha")).SendCompleted());
 
                 Assert.Equal(new[] { "Aviso: Preencha os campos usuário e senha para acessar", "Erro: Usuário e/ou senha inválidos" }, t.Alertas);
                 Assert.IsType<LoginPage>(t.Pagina);
@@ -163,11 +163,6 @@ namespace NorviMex.Tests.App
             }
         }
 
-        private static void NaTela(Telefone t, Action acao)
-        {
-            t.Phone.MainThread.Post(_ => acao(), null);
-            t.Phone.Pump();
-        }
 
         private static void Mudar(Evento e, bool iniciado, bool finalizado, bool sincronizado)
         {

@@ -68,6 +68,13 @@ namespace NorviMex.Tests.App
 
         public T ViewModel<T>() where T : class => (T)Pagina.BindingContext;
 
+        /// <summary>Runs <paramref name="acao"/> on the phone's main thread, as a tap would, and waits until the app is idle.</summary>
+        public void NaTela(Action acao)
+        {
+            Phone.MainThread.Post(_ => acao(), null);
+            Phone.Pump();
+        }
+
         public void Entrar(string login = "maria", string senha = "1234")
         {
             Phone.Type("Usuário", login);
