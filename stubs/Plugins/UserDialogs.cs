@@ -140,7 +140,7 @@ namespace Acr.UserDialogs
         public int PercentComplete
         {
             get => _percentComplete;
-            set { _percentComplete = value; Print(); }
+            set { _percentComplete = Math.Max(0, Math.Min(100, value)); Print(); }
         }
 
         public void Print()

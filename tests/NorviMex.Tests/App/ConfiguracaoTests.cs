@@ -74,6 +74,11 @@ namespace NorviMex.Tests.App
                 Assert.Equal("Fora da Casa Rural", vm.Servidor);
                 Assert.Equal("http://servidor-externo.example:5000/ComprovaV2/", Utils.UrlRest);
                 Assert.Contains("http://servidor-externo.example:5000/ComprovaV2/", File.ReadAllText(Path.Combine(t.Home, "Documents", "settings.json")));
+
+                t.Phone.Tap("Teste (PC1)");
+                Assert.Equal("PC (Y)", vm.Servidor);
+                Assert.Contains("http://estacao-dev.example/ExtranetRestful/", File.ReadAllText(Path.Combine(t.Home, "Documents", "settings.json")));
+                Assert.Empty(t.Phone.Errors);
             }
         }
 

@@ -43,9 +43,9 @@ namespace NorviMex.Tests.App
                 Assert.Equal("Aviso: Sincronização terminada.", t.Alertas.Last());
                 Assert.Equal(0, vm.QtdeTotalEventosParaSincronizar);
                 Assert.Equal(2, vm.QtdeTotalEventosSincronizados);
-                // 2 events x 4 senders + the logs: 11% per report after the first 1%, 100 at the end.
-                Assert.Equal(new[] { 0, 1, 12, 23, 34, 45, 56, 67, 78, 89, 100 },
-                    Regex.Matches(tela, @"\[progress\] Carregando \.\.\. (\d+)%").Select(m => int.Parse(m.Groups[1].Value)).TakeWhile(p => p <= 100));
+                // 2 events x 4 senders + the logs: 11% per report after the first 1%; the service's last report (100) stays at 100%.
+                Assert.Equal(new[] { 0, 1, 12, 23, 34, 45, 56, 67, 78, 89, 100, 100 },
+                    Regex.Matches(tela, @"\[progress\] Carregando \.\.\. (\d+)%").Select(m => int.Parse(m.Groups[1].Value)));
 
                 var banco = t.Banco;
                 Assert.All(banco.EventoRepository.ObterTodos().Where(e => e.eventoid == ateg || e.eventoid == curso), e => Assert.True(e.issincronizado && !e.isatualizarwhatsapp));
