@@ -1,3 +1,4 @@
+using System;
 using Xamarin.Forms;
 
 namespace NorviMex.Controls
@@ -22,7 +23,13 @@ namespace NorviMex.Controls
         protected override void OnPropertyChanged(string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
-            this.Completed += (sender, e) => OnNext();
+            this.Completed -= OnCompletedHandler;
+            this.Completed += OnCompletedHandler;
+        }
+
+        private void OnCompletedHandler(object sender, EventArgs e)
+        {
+            OnNext();
         }
 
         public void OnNext()
