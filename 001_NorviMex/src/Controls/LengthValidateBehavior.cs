@@ -35,7 +35,7 @@ namespace NorviMex.Controls
             {
                 // Text longer than MaxLength is undone by restoring the previous value, which
                 // fires TextChanged again with the shorter text.
-                if (args.NewTextValue.Length > MaxLength)
+                if (args.NewTextValue != null && args.NewTextValue.Length > MaxLength)
                 {
                     entryTest.Text = args.OldTextValue;
                 }
