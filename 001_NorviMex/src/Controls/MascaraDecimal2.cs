@@ -29,7 +29,7 @@ namespace NorviMex.Controls
                 bool converte = false;
                 string newText = args.NewTextValue;
 
-                if (args.OldTextValue != null)
+                if (!string.IsNullOrEmpty(args.OldTextValue))
                 {
                     int novoTextValueConvertido = ConverterReaisParaDecimal(newText);
                     int oldTextValueConvertido = args.OldTextValue.Contains(",") ? ConverterReaisParaDecimal(args.OldTextValue) : Int32.Parse(args.OldTextValue);
