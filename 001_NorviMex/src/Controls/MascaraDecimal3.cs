@@ -28,12 +28,12 @@ namespace NorviMex.Controls
                 bool converte = false;
                 string newText = args.NewTextValue;
 
-                // Text without "R$" skips the comparison with the old value and is always
+                // Text without a decimal comma skips the comparison with the old value and is always
                 // reformatted.
-                if (newText.Contains("R$"))
+                if (newText.Contains(","))
                 {
                     int novoTextValueConvertido = ConverterReaisParaDecimal(newText);
-                    int oldTextValueConvertido = args.OldTextValue.Contains("R$") ? ConverterReaisParaDecimal(args.OldTextValue) : Int32.Parse(args.OldTextValue);
+                    int oldTextValueConvertido = args.OldTextValue.Contains(",") ? ConverterReaisParaDecimal(args.OldTextValue) : Int32.Parse(args.OldTextValue);
 
                     // Equal values mark a change this handler made itself, and that change is left
                     // as it is.
