@@ -35,7 +35,7 @@ namespace NorviMex.ViewModels
                 DiagnosticoPadrao.sinaldetelefoniamovel = "N";
                 DiagnosticoPadrao.operadora = "";
             }
-            else
+            else if (!string.IsNullOrEmpty(DiagnosticoPadrao.operadora))
             {
                 DiagnosticoPadrao.sinaldetelefoniamovel = "S";
             }
@@ -46,7 +46,7 @@ namespace NorviMex.ViewModels
                 DiagnosticoPadrao.acessointernet = "N";
                 DiagnosticoPadrao.internetqual = "";
             }
-            else
+            else if (!string.IsNullOrEmpty(DiagnosticoPadrao.internetqual))
             {
                 DiagnosticoPadrao.acessointernet = "S";
             }
