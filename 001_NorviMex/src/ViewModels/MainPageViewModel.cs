@@ -25,6 +25,8 @@ namespace NorviMex.ViewModels
 
         private int? _observacaoSincronizar;
 
+        private static MainPageViewModel _instanciaAtual;
+
         public MainPageViewModel(INavigationService navigationService, IPageDialogService pageDialogService) : base(navigationService)
         {
             BtnMenuCommand = new DelegateCommand<AppMenuItem>(EventoMenu);
@@ -32,10 +34,13 @@ namespace NorviMex.ViewModels
 
             AtualizarMenu();
 
-            // Polls every 5 seconds; returning true keeps the timer running for the life of the
-            // app.
+            // Polls every 5 seconds; the timer keeps running while this is the latest main page
+            // view model and stops once a newer one is created.
+            _instanciaAtual = this;
             Device.StartTimer(TimeSpan.FromSeconds(5), () =>
             {
+                if (_instanciaAtual != this)
+                    return false;
                 AtualizarMenu();
                 return true;
             });
