@@ -108,12 +108,13 @@ namespace NorviMex.ViewModels
         public async void SincronizarCommand()
         {
             using var dialog = Utils.Progress();
+            SincronizarDoAppParaServidorService sincronizar = null;
             try
             {
                 RepositoryWrapper.LogRepository.Incluir(LogRepository.MarcadorEnum.Sincronizar
                                                         , Utils.LogGenerico()
                                                         , Pessoa.UsuarioId);
-                SincronizarDoAppParaServidorService sincronizar = new SincronizarDoAppParaServidorService(RepositoryWrapper
+                sincronizar = new SincronizarDoAppParaServidorService(RepositoryWrapper
                                                                                             , await RepositoryRestfulWrapper
                                                                                             , Pessoa.UsuarioId
                                                                                             , Pessoa.PessoaId
@@ -153,7 +154,16 @@ namespace NorviMex.ViewModels
             }
             catch (Exception ex)
             {
-
+                try
+                {
+                    AtualizarLabels();
+                }
+                catch (Exception)
+                {
+                }
+                // The upload's own error was already shown above.
+                if (sincronizar?.IsPossuiErroGeral != true)
+                    await _pageDialogService.DisplayAlertAsync("Erro", "Erro ao sincronizar o(s) agendamento(s) realizado(s). Por favor, tente novamente.", "Ok");
             }
         }
     }
