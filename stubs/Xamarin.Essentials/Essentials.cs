@@ -18,6 +18,7 @@ namespace Xamarin.Essentials
         public double? Accuracy { get; set; }
         public double? Speed { get; set; }
         public DateTimeOffset Timestamp { get; set; } = DateTimeOffset.UtcNow;
+        public bool IsFromMockProvider { get; set; }
     }
 
     /// <summary>Key/value pairs kept in a file in the app's data folder.</summary>

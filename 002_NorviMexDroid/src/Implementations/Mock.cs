@@ -10,8 +10,8 @@ namespace NorviMex.Droid.Implementations
     public class Mock : IMockLocation
     {
         /// <summary>
-        /// Copies the Xamarin.Essentials fields into a native Location so the platform check can
-        /// read them.
+        /// Copies the Xamarin.Essentials fields into a native Location; the mock flag itself is
+        /// read from the Xamarin.Essentials location.
         /// </summary>
         public bool IsMockLocation(Location location)
         {
@@ -28,7 +28,7 @@ namespace NorviMex.Droid.Implementations
             // does the actual job for version JELLY_BEAN_MR2 or above
             if ((((int)Build.VERSION.SdkInt) >= 18))
             {
-                isMock = returnLocation.IsFromMockProvider;
+                isMock = location.IsFromMockProvider;
             }
             else
             {
