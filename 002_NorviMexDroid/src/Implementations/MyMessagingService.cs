@@ -31,7 +31,7 @@ namespace NorviMex.Droid.Implementations
         public override void OnMessageReceived(RemoteMessage message)
         {
             var notification = message.GetNotification();
-            SendNotification(notification.Title, notification.Body, message.Data);
+            SendNotification(notification?.Title, notification?.Body, message.Data);
         }
 
         void SendNotification(string title, string body, IDictionary<string, string> data)
