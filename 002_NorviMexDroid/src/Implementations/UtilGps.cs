@@ -25,6 +25,7 @@ namespace NorviMex.Droid.Implementations
         {
             // Opens the system location settings; the user must turn GPS on by hand.
             var intent = new Intent(Settings.ActionLocationSourceSettings);
+            intent.AddFlags(ActivityFlags.NewTask);
             Application.Context.StartActivity(intent);
         }
     }
