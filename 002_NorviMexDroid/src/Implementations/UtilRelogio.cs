@@ -10,6 +10,7 @@ namespace NorviMex.Droid.Implementations
         {
             // Opens the system date and time settings so the user can turn on automatic time.
             var intent = new Intent(Android.Provider.Settings.ActionDateSettings);
+            intent.AddFlags(ActivityFlags.NewTask);
             Application.Context.StartActivity(intent);
         }
     }
