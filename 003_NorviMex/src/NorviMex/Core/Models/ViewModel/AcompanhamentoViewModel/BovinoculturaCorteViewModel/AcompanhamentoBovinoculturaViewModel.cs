@@ -129,9 +129,9 @@ namespace NorviMex.Core.Models.ViewModel.AcompanhamentoViewModel.BovinoculturaCo
         public MovimentacaoRebanhoViewModel(educateracompanhamentomaisinovacaoproduto c)
         {
             var categoria_atual = Categorias.Single(d => d.educdominioid == c.educdominioidcategoria);
-            // Destination is the first category in the same group whose codigo is greater, such as
-            // code 2 for code 1; code 4 is next followed by 5 because all eight share group 11.
-            var categoria_destino = Categorias.Where(d => d.educdominiocategoriaid == categoria_atual.educdominiocategoriaid && d.codigo.ToInt32() > categoria_atual.codigo.ToInt32());
+            // Destination is the first category in the same group and of the same sex whose codigo
+            // is greater, such as code 2 for code 1; code 4 has none because 5 to 8 are males.
+            var categoria_destino = Categorias.Where(d => d.educdominiocategoriaid == categoria_atual.educdominiocategoriaid && d.descricaodominio[0] == categoria_atual.descricaodominio[0] && d.codigo.ToInt32() > categoria_atual.codigo.ToInt32());
 
             this.acompbovcorteid = c.acompbovcorteid;
             this.acompbovcortecategoriaid = c.acompbovcortecategoriaid;
@@ -140,7 +140,7 @@ namespace NorviMex.Core.Models.ViewModel.AcompanhamentoViewModel.BovinoculturaCo
             this.educdominioidcategoria = c.educdominioidcategoria;
             
             this.categoria = categoria_atual.descricaodominio;
-            // Null only when no category has a greater codigo, which here is code 8.
+            // Null only when no category of the same sex has a greater codigo, which here is codes 4 and 8.
             this.destino = categoria_destino.FirstOrDefault()?.descricaodominio;
 
             this.ordem = categoria_atual.codigo;
@@ -328,7 +328,7 @@ namespace NorviMex.Core.Models.ViewModel.AcompanhamentoViewModel.BovinoculturaCo
             #region validar vendas
             var validarVendas = new[]
             {
-               vendaqtde != 0,
+               vendaqtde != null && vendaqtde != 0,
                vendapesoindividualemkg != null && vendapesoindividualemkg != 0,
                vendarendimentocarcaca != null && vendarendimentocarcaca != 0,
                vendavalorunitario != null && vendavalorunitario != 0,
@@ -401,11 +401,11 @@ namespace NorviMex.Core.Models.ViewModel.AcompanhamentoViewModel.BovinoculturaCo
                 throw new Exception("Primeiro selecione um item na tabela de inventário.");
 
             // With XOR, a quantity of zero must come with a weight of zero, and a non-zero
-            // quantity with a non-zero weight. Value throws when the weight is null.
-            if (qtdemesanterior == 0 ^ pesomediomesanterior.Value == 0)
+            // quantity with a non-zero weight. A null weight counts as zero.
+            if (qtdemesanterior == 0 ^ pesomediomesanterior.GetValueOrDefault() == 0)
                 throw new Exception("A \"Qtde. Anterior\" e \"Peso Anterior\" devem estar preenchidos ou vazios");
 
-            if (qtdeatual == 0 ^ pesomedioatual.Value == 0)
+            if (qtdeatual == 0 ^ pesomedioatual.GetValueOrDefault() == 0)
                 throw new Exception("A \"Qtde. Final\" e \"Peso Médio Final\" devem estar preenchidos ou vazios.");
 
             if (qtdemesanterior != 0)
