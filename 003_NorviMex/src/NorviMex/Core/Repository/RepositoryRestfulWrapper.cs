@@ -42,6 +42,7 @@ namespace NorviMex.Core.Repository
         private UsuarioRestfulService _UsuarioService;
         private LogRestfulService _LogRestfulService;
         private PessoaAlunoResfulService _PessoaAlunoResfulService;
+        private static String _UrlBase;
 
         /// <summary>
         /// Resolves the server address from the enum through UtilCore.GetUrlRest and then runs the
@@ -65,6 +66,7 @@ namespace NorviMex.Core.Repository
         /// </summary>
         public void SetUrl(String url)
         {
+            _UrlBase = url;
             Config.Servidor = new Url(url);
             // The "api" segment is appended to the Url object held in Config.Servidor, so later
             // clients built from it receive the base address with that segment already added.
@@ -297,13 +299,13 @@ namespace NorviMex.Core.Repository
         }
 
         /// <summary>
-        /// Dispose resets the shared Config.Servidor, which every wrapper and client relies on, not
-        /// just this instance. The cached clients are not disposed here.
+        /// Dispose replaces the shared Config.Servidor with the base address, which every wrapper
+        /// relies on, not just this instance. The cached clients are not disposed here.
         /// </summary>
         public void Dispose()
         {
-            // If no address has been set yet, Config.Servidor is null and this call throws.
-            Config.Servidor.Reset();
+            // If no address has been set yet, the base address is null and this call throws.
+            Config.Servidor = new Url(_UrlBase);
         }
     }
 }
