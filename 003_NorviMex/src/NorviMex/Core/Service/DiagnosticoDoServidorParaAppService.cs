@@ -27,6 +27,8 @@ namespace NorviMex.Core.Service
         /// </summary>
         public async void Salvar()
         {
+            try
+            {
             // Distinct means each programme is downloaded at most once, however many farms share
             // it.
             var propriedades = repositoryWrapper.PropriedadeRepository.ObterTodos()
@@ -164,6 +166,11 @@ namespace NorviMex.Core.Service
                 educturmadiagnosticoPadraolist,
                 _usuarioid
             ).Salvar();
+            }
+            catch (System.Exception ex)
+            {
+                System.Diagnostics.Debug.WriteLine(ex);
+            }
 
 
 
