@@ -87,9 +87,9 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
                         // The row is logged as JSON before deletion so the removed data can still
                         // be recovered.
                         _logRepository.Incluir(LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado + "_" + this._programa, x.ToJson(), _usuarioid);
-                        // Deletion is by local key, while the rows stay in listaBd and still take
-                        // part in the later steps.
+                        // Deletion is by local key, and the row leaves listaBd for the later steps.
                         _repository.Excluir(x.diagnosticoagroindustriaid);
+                        listaBd.Remove(x);
                     }
                 }
             }

@@ -84,6 +84,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
                 {
                     _logRepository.Incluir(LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado + "_" + this._programa, x.ToJson(), _usuarioid);
                     _repository.Excluir(x.diagnosticoapiculturaid);
+                    listaBd.Remove(x);
                 }
             }
         }

@@ -116,6 +116,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
                     // data can still be recovered.
                     this._logRepository.Incluir(LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado.ToString() + "_" + _programa, diagnostico.ToJson(), _usuarioid);
                     this._repository.Excluir(diagnostico.diagnosticogranjaplusaviculuraid);
+                    listaBd.Remove(diagnostico);
                 }
             }
         }

@@ -111,6 +111,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
                     // with the row serialized as JSON.
                     this._logRepository.Incluir(LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado.ToString() + "_" + _programa, diagnostico.ToJson(), _usuarioid);
                     this._repository.Excluir(diagnostico.diagnosticogranjaplussuinoculturaid);
+                    listaBd.Remove(diagnostico);
                 }
             }
         }

@@ -108,6 +108,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
                 {
                     this._logRepository.Incluir(LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado.ToString() + "_" + _programa, diagnostico.ToJson(), _usuarioid);
                     this._repository.Excluir(diagnostico.diagnosticohorticulturaid);
+                    listaBd.Remove(diagnostico);
                 }
             }
         }

@@ -103,6 +103,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
                 {
                     _logRepository.Incluir($"{LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado.ToString()}_{_programa}", x.ToJson(), _usuarioid);
                     _repository.Excluir(x.diagnosticopisciculturaid);
+                    listaBd.Remove(x);
                 }
             }
         }
