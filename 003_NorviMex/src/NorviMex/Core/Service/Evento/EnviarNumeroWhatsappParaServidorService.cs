@@ -34,14 +34,19 @@ namespace NorviMex.Core.Service.Evento
             IsPossuiErroNaSincronizacao = false;
             if (!string.IsNullOrEmpty(_evento.whatsapp) && _evento.isatualizarwhatsapp)
             {
-                // The send result is ignored, so the flag is cleared even when the request fails
-                // and the number is not resent. Requires educturmapessoapropriedadeid to have a
-                // value.
-                await EnviarAsync(_evento);
-                _evento.isatualizarwhatsapp = false;
-                _eventoRepository.Alterar(_evento);
+                // The flag is cleared only when the send succeeds, so a failed number is resent.
+                // Requires educturmapessoapropriedadeid to have a value.
+                if (await EnviarAsync(_evento))
+                {
+                    _evento.isatualizarwhatsapp = false;
+                    _eventoRepository.Alterar(_evento);
+                }
+                else
+                {
+                    IsPossuiErroNaSincronizacao = true;
+                }
             }
-            // Always reports success, and throws if no handler is subscribed.
+            // Reports whether the send succeeded, and throws if no handler is subscribed.
             SincronizacaoFinalizada(!IsPossuiErroNaSincronizacao);
         }
 
