@@ -61,7 +61,7 @@ namespace NorviMex.Core.Service
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
 
@@ -87,8 +87,8 @@ namespace NorviMex.Core.Service
         }
 
         /// <summary>
-        /// Returns false only if an exception escapes. The inner steps swallow their own errors, so
-        /// a failed insert or update still yields true.
+        /// Returns false only if an exception escapes. A failed insert or update propagates and
+        /// yields false; errors while deactivating rows are still swallowed.
         /// </summary>
         public bool Salvar()
         {
