@@ -47,12 +47,9 @@ namespace NorviMex.Core.Services.Evento
             {
                 foreach (var itemRegistro in ListaRegistrosParaSincronizar)
                 {
-                    // A true result only means the call did not throw. This line sets
-                    // issincronizado either way, even when ProcessaResultado did not confirm the
-                    // record.
-                    if (await EnviarAsync(itemRegistro))
-                        itemRegistro.issincronizado = true;
-                    else
+                    // A true result only means the call did not throw. issincronizado is set
+                    // only by ProcessaResultado when the server confirms the record.
+                    if (!await EnviarAsync(itemRegistro) || !itemRegistro.issincronizado)
                         IsPossuiErroNaSincronizacao = true;
                 }
 
