@@ -22,7 +22,7 @@ namespace NorviMex.Core.Services.Evento
         /// <summary>
         /// Loads the user's local events and keeps the repository for writing. The other
         /// constructor leaves the repository null, so Salvar can only compute the lists and its
-        /// writes fail silently.
+        /// writes fail.
         /// </summary>
         public EventoSincronizarDoServidorParaAppService(
            EventoRepository eventoRepository,
@@ -71,7 +71,7 @@ namespace NorviMex.Core.Services.Evento
             foreach (var item in ListaParaAtualizar)
             {
                 // Single throws if the server sends two events with the same chave. That exception
-                // is swallowed in AtualizarAtivos, which then skips every update.
+                // skips every update and makes Salvar return false.
                 var eventoDTO = _listaEventosDoRestful.Where(c => c.chave == item.chave).Single();
                 item.Atualizar(eventoDTO, _usuarioid);
 
@@ -101,7 +101,7 @@ namespace NorviMex.Core.Services.Evento
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
@@ -135,15 +135,15 @@ namespace NorviMex.Core.Services.Evento
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
 
         /// <summary>
         /// The order is insert, delete, then update, and each step is computed from the list loaded
-        /// at construction. Each step swallows its own errors, so this returns true whenever the
-        /// server list is non-null. A null server list changes nothing.
+        /// at construction. The delete step swallows its own errors; a failed insert or update makes
+        /// this return false. A null server list changes nothing.
         /// </summary>
         public bool Salvar()
         {
