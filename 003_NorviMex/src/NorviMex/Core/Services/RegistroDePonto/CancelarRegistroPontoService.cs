@@ -24,7 +24,7 @@ namespace NorviMex.Core.Services.RegistroDePonto
         {
             // The reason for cancelling needs at least 5 characters. The empty check is also
             // covered by the length test.
-            if (EventoRegistro.motivocancelamento == "" || EventoRegistro.motivocancelamento.Length < 5)
+            if (string.IsNullOrEmpty(EventoRegistro.motivocancelamento) || EventoRegistro.motivocancelamento.Length < 5)
             {
                 Situacao = MensagemErroEnum.MotivoNaoPreenchido;
                 return;
