@@ -106,7 +106,7 @@ namespace NorviMex.Core
                 case MensagemErroEnum.PrazoExpirado:
                     return "Prazo expirado para cancelamento do registro";
                 default:
-                    throw new NotImplementedException();
+                    return mensagemErroEnum.ToString().Replace('_', ' ') + ".";
             }
         }
     }
