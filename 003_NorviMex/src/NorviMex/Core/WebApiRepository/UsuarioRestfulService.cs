@@ -21,7 +21,7 @@ namespace NorviMex.Core.WebApiRepository
             var ret = await base.Post<UsuarioLoginRetornoDTO>("", envio);
 
             //Define se o usuário está logado
-            IsLogado = ret?.usuarioid != 0;
+            IsLogado = ret != null && ret.usuarioid != 0;
 
             return ret;
         }
