@@ -102,13 +102,12 @@ namespace WelbeNoCadastros.Business.Service.EducAter.EducAterAcompanhamento.Educ
             //UA(area) = Qtde área inovada 1+2+3+4+5+6 --> variável (campo digitável)
             //UA(area) = UA total 
             //Quantidade atual --> Mês Anterior(digitável), Nascimento (digitável), Morte (digitável), Comprada (digitável), Vendida(digitável), Outras movimentações (entrada)(digitável), Outras movimentações(saída)(digitável) 
+            instancia.qtdeatual = CalcularQtdeAtual(instancia);
             instancia.uaareanaoinovada = CalcularAreaNaoInovada(instancia.educdominioidcategoria, instancia.qtdeatual);
-            // The non-innovated units above are computed from qtdeatual as it stood before the
-            // recalculation two lines below, so they reflect the stored head count, not the new
-            // one.
+            // The non-innovated units above are computed from qtdeatual after its recalculation,
+            // so they reflect the new head count.
             instancia.uaareainovada = CalcularAreaInovada(instancia);
             instancia.uatotal = instancia.uaareanaoinovada + instancia.uaareainovada;
-            instancia.qtdeatual = CalcularQtdeAtual(instancia);
 
             //teste para ver se pode finalizar validando tudo
             if (iscalcularsituacao)
@@ -279,11 +278,11 @@ namespace WelbeNoCadastros.Business.Service.EducAter.EducAterAcompanhamento.Educ
             else
                 repository.EducAterAcompanhamentoMaisInovacaoProdutoRepository.Alterar(instancia);
 
-            // SingleOrDefault can return null here; the next-month cascade reads its fields
-            // without a check.
+            // SingleOrDefault can return null here; the next-month cascade then is skipped.
             var educateracompanhamentomaisinovacao = repository.EducAterAcompanhamentoMaisInovacaoRepository.ObterTodos().Where(c => c.educateracompanhamentomaisinovacaoid == instancia.educateracompanhamentomaisinovacaoid).SingleOrDefault();
             RecalcularQtdeAtualDaProximaCategoria(repository, instancia);
-            RecalcularQtdeAtualDosProximosMesesDaMesmaCategoria(repository, educateracompanhamentomaisinovacao.educturmapessoapropriedadeid, instancia.educdominioidcategoria, educateracompanhamentomaisinovacao.anomes, instancia.qtdeatual);
+            if (educateracompanhamentomaisinovacao != null)
+                RecalcularQtdeAtualDosProximosMesesDaMesmaCategoria(repository, educateracompanhamentomaisinovacao.educturmapessoapropriedadeid, instancia.educdominioidcategoria, educateracompanhamentomaisinovacao.anomes, instancia.qtdeatual);
         }
         /// <summary>
         /// Returns the latest monthly record of this property strictly before the given month, or
