@@ -114,8 +114,11 @@ namespace NorviMex.Tests.App
                 Assert.Contains("M 0 a 12 M | Qtde. Anterior. | 18 | Qtde. Atual | 18", t.Tela);
                 var novilhas = Produto(t, 202609, 1102);
                 Assert.Equal((2, 180m), (novilhas.qtdemovimentoentrada, novilhas.pesomedioentrada));
+                Assert.Equal(9.444m, System.Math.Round(novilhas.uaareanaoinovada.Value, 3));     // 17 head x 250 kg / 450, from the new head count
                 Assert.Equal((0, 15), (Produto(t, 202610, 1102).qtdemovimentoentrada, Produto(t, 202610, 1102).qtdeatual));
                 Assert.Equal(0, Produto(t, 202609, 1105).qtdemovimentoentrada);
+                t.Phone.Tap("F > 36 M");
+                Assert.Null(t.ViewModel<AcompBoviCorte0302MovimentacaoPageViewModel>().CategoriaDestino);
                 Assert.Empty(t.Phone.Errors);
             }
         }

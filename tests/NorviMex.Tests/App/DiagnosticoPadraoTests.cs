@@ -92,6 +92,8 @@ namespace NorviMex.Tests.App
                 t.Phone.Tap("3. Caracterização");
                 Digitar(t, "Valor absoluto", "48");
                 t.Phone.Tap(t.Phone.Find("Solar") + 1);
+                Escolher(t, "3.3. A propriedade", 1);             // NÃO POSSUI
+                Escolher(t, "3.4. Possuí acesso", 1);
                 t.Phone.Back();
 
                 t.Phone.Tap("3.5. Atividades");
@@ -128,6 +130,9 @@ namespace NorviMex.Tests.App
                 t.Phone.Tap("5. Ambiental");
                 t.Phone.Back();
                 Assert.Equal("S", Padrao(t, 7001).cadastroestadualusuariorecursoshidricos);
+                t.Phone.Tap("3. Caracterização");
+                t.Phone.Back();
+                Assert.Equal(("N", "N"), (Padrao(t, 7001).sinaldetelefoniamovel, Padrao(t, 7001).acessointernet));
 
                 t.Phone.Tap("2. Estrutura Familiar");
                 Digitar(t, "Com qual frequência", "4");

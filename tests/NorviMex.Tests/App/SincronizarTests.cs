@@ -138,16 +138,16 @@ namespace NorviMex.Tests.App
             using (var t = new Telefone())
             {
                 t.Entrar();
-                var eventoid = Finalizar(t, "ETEAID9001");
+                var eventoid = Finalizar(t, "ETEAID9001", "(67) 9 9812-3456");
                 var vm = AbrirSincronizar(t);
                 t.Servidor.StopAsync().Wait();
 
                 t.Phone.Tap("sincronizar");
 
-                Assert.Equal("Erro: Erro ao sincronizar o(s) agendamento(s) realizado(s). Por favor, tente novamente.", t.Alertas.Last());
+                Assert.Equal("Erro: Erro ao sincronizar o(s) agendamento(s) realizado(s). Por favor, tente novamente.", Assert.Single(t.Alertas));
                 Assert.Equal(1, vm.QtdeTotalEventosParaSincronizar);
                 var banco = t.Banco;
-                Assert.False(banco.EventoRepository.ObterUnico(eventoid).issincronizado);
+                Assert.Equal((false, true), (banco.EventoRepository.ObterUnico(eventoid).issincronizado, banco.EventoRepository.ObterUnico(eventoid).isatualizarwhatsapp));
                 Assert.All(banco.EventoRegistroRepository.ObterTodos(), r => Assert.False(r.issincronizado));
                 Assert.All(banco.EventoFotoRepository.ObterTodos(), f => Assert.False(f.issincronizado));
                 Assert.All(banco.LogRepository.ObterTodos(), l => Assert.False(l.issincronizado));

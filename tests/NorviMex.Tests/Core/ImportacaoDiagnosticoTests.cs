@@ -27,5 +27,22 @@ namespace NorviMex.Tests.Core
                 Assert.Equal(3, restantes.Single(c => c.educturmapessoapropriedadeid == 20).educturmadiagnosticoovinoculturaid);
             }
         }
+
+        [Fact]
+        public void O_diagnostico_do_servidor_vai_para_a_linha_que_fica_e_nao_para_a_duplicada_excluida()
+        {
+            using (var db = new BancoDeTeste())
+            {
+                var repo = new RepositoryWrapper(db);
+                var padrao = repo.DiagnosticoPadraoRepository;
+                foreach (var hora in new[] { 10, 12 })
+                    padrao.Incluir(new educturmadiagnostico { usuarioid = 1, educturmapessoapropriedadeid = 10, educturmadiagnosticoid = 5, auditoriadatahora = new System.DateTime(2026, 12, 1, hora, 0, 0) });
+
+                new DiagnosticoPadraoDoServidorParaAppService(padrao, repo.LogRepository,
+                    new List<educturmadiagnostico> { new educturmadiagnostico { educturmapessoapropriedadeid = 10, educturmadiagnosticoid = 5, distanciamunicipio = "30" } }, 1).Salvar();
+
+                Assert.Equal("30", padrao.ObterTodos().Single().distanciamunicipio);
+            }
+        }
     }
 }
