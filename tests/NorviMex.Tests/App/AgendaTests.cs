@@ -15,7 +15,7 @@ using Xunit;
 
 namespace NorviMex.Tests.App
 {
-    /// <summary>Issue 6: the agenda and an event's visit (J3–J7), on the phone as maria.</summary>
+    /// <summary>The agenda and an event's visit, on the phone as maria.</summary>
     public class AgendaTests : IDisposable
     {
         private const string Gps = "-20.4697,-54.6201";

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace NorviMex.Tests.App
 {
-    /// <summary>Issue 7: pre-registering the students of an event (J8), on the phone as maria.</summary>
+    /// <summary>Pre-registering the students of an event, on the phone as maria.</summary>
     public class AlunosTests
     {
         [Fact]

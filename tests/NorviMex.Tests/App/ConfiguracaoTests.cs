@@ -11,7 +11,7 @@ using Xunit;
 
 namespace NorviMex.Tests.App
 {
-    /// <summary>Issue 9: configuration — server address, database backup, support contacts.</summary>
+    /// <summary>Configuration — server address, database backup, support contacts.</summary>
     public class ConfiguracaoTests
     {
         [Fact]

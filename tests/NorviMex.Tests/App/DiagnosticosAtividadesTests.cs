@@ -11,7 +11,7 @@ using Xunit;
 namespace NorviMex.Tests.App
 {
     /// <summary>
-    /// The diagnostics of the activity programmes (J17–J23): from the producer's panel, each section
+    /// The diagnostics of the activity programmes: from the producer's panel, each section
     /// filled, the panel recoloured, sent by Sincronizar and brought back by the panel's download.
     /// </summary>
     public class DiagnosticosAtividadesTests

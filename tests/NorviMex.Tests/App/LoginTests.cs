@@ -11,7 +11,7 @@ using Xunit;
 
 namespace NorviMex.Tests.App
 {
-    /// <summary>Issue 14: log in, the menu, the home page and log out.</summary>
+    /// <summary>Log in, the menu, the home page and log out.</summary>
     public class LoginTests
     {
         [Fact]

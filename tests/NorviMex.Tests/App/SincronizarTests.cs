@@ -14,7 +14,7 @@ using Xunit;
 
 namespace NorviMex.Tests.App
 {
-    /// <summary>J11 (app → server), J12 (server → app) and the push messages.</summary>
+    /// <summary>Synchronising app → server and server → app, and the push messages.</summary>
     public class SincronizarTests
     {
         [Fact]
