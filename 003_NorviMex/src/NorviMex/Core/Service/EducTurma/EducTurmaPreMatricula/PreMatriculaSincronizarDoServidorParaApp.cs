@@ -45,7 +45,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaPreMatricula
         }
 
         /// <summary>
-        /// Failures here are swallowed, so Salvar still returns true when inserting fails.
+        /// A failed insert propagates, so Salvar returns false.
         /// </summary>
         private void SalvarNovos()
         {
@@ -59,6 +59,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaPreMatricula
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
