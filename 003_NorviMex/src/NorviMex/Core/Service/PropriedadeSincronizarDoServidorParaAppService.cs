@@ -16,25 +16,24 @@ namespace NorviMex.Core.Service
         private readonly PropriedadeRepository _propriedadeRepository;
         private readonly int _usuarioid;
 
-        private List<EducTurmaPessoaPropriedadeDTO> _listaEventosDoRestful;
+        private List<EducTurmaPessoaPropriedadeDTO> _listaPropriedadesDoRestful;
         private List<Propriedade> _propriedadesNoSqLite;
 
         public PropriedadeSincronizarDoServidorParaAppService(PropriedadeRepository propriedadeRepository,
-            List<EducTurmaPessoaPropriedadeDTO> listaEventosDoRestful, int usuarioid)
+            List<EducTurmaPessoaPropriedadeDTO> listaPropriedadesDoRestful, int usuarioid)
         {
             _propriedadeRepository = propriedadeRepository;
             _usuarioid = usuarioid;
             // Snapshot taken once at construction. Later steps compare against this list, not
             // against rows written during this run.
             _propriedadesNoSqLite = propriedadeRepository.ObterTodos().Where(c => c.usuarioid == _usuarioid).ToList();
-            _listaEventosDoRestful = listaEventosDoRestful;
+            _listaPropriedadesDoRestful = listaPropriedadesDoRestful;
         }
 
-        private List<Propriedade> MontaListaParaExclusaoQuandoNaoExisteMaisNoRestEQueNaoComecaram()
+        private List<Propriedade> MontaListaParaDesativarQuandoNaoExisteMaisNoRest()
         {
-            // Any local row whose server id no longer appears in the server list is selected, with
-            // no check on whether the event started.
-            return _propriedadesNoSqLite.Where(c => !_listaEventosDoRestful.Any(x => x.educturmapessoapropriedadeid == c.educturmapessoapropriedadeid)
+            // Any local row whose server id no longer appears in the server list is selected.
+            return _propriedadesNoSqLite.Where(c => !_listaPropriedadesDoRestful.Any(x => x.educturmapessoapropriedadeid == c.educturmapessoapropriedadeid)
             ).ToList();
         }
 
@@ -42,21 +41,21 @@ namespace NorviMex.Core.Service
         {
             try
             {
-                foreach (var item in _listaEventosDoRestful)
+                foreach (var item in _listaPropriedadesDoRestful)
                 {
-                    var eventoNovo = new Propriedade(item, _usuarioid);
+                    var propriedadeNova = new Propriedade(item, _usuarioid);
 
                     // Matching is by server id, so an existing row keeps its local propriedadeid
                     // and is updated rather than inserted again.
                     var registroLocal = _propriedadesNoSqLite.FirstOrDefault(c => c.educturmapessoapropriedadeid == item.educturmapessoapropriedadeid);
                     if (registroLocal == null)
                     {
-                        _propriedadeRepository.Incluir(eventoNovo);
+                        _propriedadeRepository.Incluir(propriedadeNova);
                         continue;
                     }
 
-                    eventoNovo.propriedadeid = registroLocal.propriedadeid;
-                    _propriedadeRepository.Alterar(eventoNovo);
+                    propriedadeNova.propriedadeid = registroLocal.propriedadeid;
+                    _propriedadeRepository.Alterar(propriedadeNova);
                 }
             }
             catch (Exception ex)
@@ -65,11 +64,11 @@ namespace NorviMex.Core.Service
             }
         }
 
-        private void ExcluirQuandoNaoExisteMaisNoRestEQueNaoComecaram()
+        private void DesativarQuandoNaoExisteMaisNoRest()
         {
             try
             {
-                var propriedadeToDelete = MontaListaParaExclusaoQuandoNaoExisteMaisNoRestEQueNaoComecaram();
+                var propriedadeToDelete = MontaListaParaDesativarQuandoNaoExisteMaisNoRest();
                 if (propriedadeToDelete.Any())
                 {
                     foreach (var item in propriedadeToDelete)
@@ -96,10 +95,10 @@ namespace NorviMex.Core.Service
             {
                 // With a null server list, nothing is inserted or deactivated, but duplicate
                 // cleanup still runs.
-                if (_listaEventosDoRestful != null)
+                if (_listaPropriedadesDoRestful != null)
                 {
                     SalvarNovos();
-                    ExcluirQuandoNaoExisteMaisNoRestEQueNaoComecaram();
+                    DesativarQuandoNaoExisteMaisNoRest();
                 }
 
                 FixPropriedadesDuplicadas();

@@ -99,9 +99,9 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
             {
                 // With timestamps 10:00, 11:00 and 12:00, the 12:00 row is kept and the other two
                 // are removed.
-                var registroMaiorId = grupoPropriedade.OrderByDescending(c => c.auditoriadatahora).Skip(1);
+                var registrosParaExcluir = grupoPropriedade.OrderByDescending(c => c.auditoriadatahora).Skip(1);
 
-                foreach (var x in registroMaiorId)
+                foreach (var x in registrosParaExcluir)
                 {
                     _logRepository.Incluir($"{LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado.ToString()}_{_programa}", x.ToJson(), _usuarioid);
                     _repository.Excluir(x.diagnosticopadraoid);

@@ -97,9 +97,9 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaDiagnostico
 
             foreach (var grupoPropriedade in listaRepetidaPorPropriedade)
             {
-                var registroMaiorId = grupoPropriedade.OrderByDescending(c => c.auditoriadatahora).Skip(1);
+                var registrosParaExcluir = grupoPropriedade.OrderByDescending(c => c.auditoriadatahora).Skip(1);
 
-                foreach (var x in registroMaiorId)
+                foreach (var x in registrosParaExcluir)
                 {
                     _logRepository.Incluir($"{LogRepository.MarcadorEnum.DiagnosticoExclusaoDeDuplicado.ToString()}_{_programa}", x.ToJson(), _usuarioid);
                     _repository.Excluir(x.diagnosticopisciculturaid);

@@ -15,33 +15,33 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaPreMatricula
     {
         private readonly EventoPessoaRepository _eventoPessoaRepository;
         private readonly int _pessoaid;
-        private List<PessoaAlunoBaixarDTO> _listaEventosDoRestful;
-        private List<EventoPessoa> _eventosAtivosNoSqLite;
+        private List<PessoaAlunoBaixarDTO> _listaAlunosDoRestful;
+        private List<EventoPessoa> _alunosNoSqLite;
 
-        public PreMatriculaSincronizarDoServidorParaApp(EventoPessoaRepository eventoPessoaRepository, List<PessoaAlunoBaixarDTO> listaEventosDoRestful, int pessoaid)
+        public PreMatriculaSincronizarDoServidorParaApp(EventoPessoaRepository eventoPessoaRepository, List<PessoaAlunoBaixarDTO> listaAlunosDoRestful, int pessoaid)
         {
             _eventoPessoaRepository = eventoPessoaRepository;
             _pessoaid = pessoaid;
-            _eventosAtivosNoSqLite = eventoPessoaRepository.ObterTodos().Where(c => c.pessoaidinstrutor == _pessoaid).ToList();
-            _listaEventosDoRestful = listaEventosDoRestful;
+            _alunosNoSqLite = eventoPessoaRepository.ObterTodos().Where(c => c.pessoaidinstrutor == _pessoaid).ToList();
+            _listaAlunosDoRestful = listaAlunosDoRestful;
         }
 
         /// <summary>
         /// Server entries with no local record of the same student and class become new rows;
         /// existing ones are left untouched.
         /// </summary>
-        private List<EventoPessoa> MontarListaDeNovosEventos()
+        private List<EventoPessoa> MontarListaDeNovosAlunos()
         {
-            return _listaEventosDoRestful.Where(c => !_eventosAtivosNoSqLite.Any(x => x.pessoaidaluno == c.pessoaidaluno && x.educturmaid == c.educturmaid)).Select(c => new EventoPessoa(c)).ToList();
+            return _listaAlunosDoRestful.Where(c => !_alunosNoSqLite.Any(x => x.pessoaidaluno == c.pessoaidaluno && x.educturmaid == c.educturmaid)).Select(c => new EventoPessoa(c)).ToList();
         }
 
         /// <summary>
         /// Local records whose student and class pair no longer appears on the server are marked
         /// for deletion, whatever their finished or synchronized state.
         /// </summary>
-        private List<int> MontaListaParaExclusaoQuandoNaoExisteMaisNoRestEQueNaoComecaram()
+        private List<int> MontaListaParaExclusaoQuandoNaoExisteMaisNoRest()
         {
-            return _eventosAtivosNoSqLite.Where(c => !_listaEventosDoRestful.Any(x => x.pessoaidaluno == c.pessoaidaluno && x.educturmaid == c.educturmaid)).Select(c => c.eventopessoaid).ToList();
+            return _alunosNoSqLite.Where(c => !_listaAlunosDoRestful.Any(x => x.pessoaidaluno == c.pessoaidaluno && x.educturmaid == c.educturmaid)).Select(c => c.eventopessoaid).ToList();
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaPreMatricula
         {
             try
             {
-                var listaParaEnviar = MontarListaDeNovosEventos();
+                var listaParaEnviar = MontarListaDeNovosAlunos();
                 if(listaParaEnviar.Any())
                 {
                     _eventoPessoaRepository.Incluir(listaParaEnviar);
@@ -63,11 +63,11 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaPreMatricula
             }
         }
 
-        private void ExcluirQuandoNaoExisteMaisNoRestEQueNaoComecaram()
+        private void ExcluirQuandoNaoExisteMaisNoRest()
         {
             try
             {
-                var listaParaExclusao = MontaListaParaExclusaoQuandoNaoExisteMaisNoRestEQueNaoComecaram();
+                var listaParaExclusao = MontaListaParaExclusaoQuandoNaoExisteMaisNoRest();
                 if (listaParaExclusao.Any())
                 {
                     _eventoPessoaRepository.Excluir(listaParaExclusao);
@@ -84,12 +84,12 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaPreMatricula
             {
                 // A null server list means no data arrived, so nothing is added or deleted; an
                 // empty list would delete every local record of this instructor.
-                if (_listaEventosDoRestful != null)
+                if (_listaAlunosDoRestful != null)
                 {
                     // Inserts run before deletions, but both use lists built from the snapshot
                     // taken in the constructor.
                     SalvarNovos();
-                    ExcluirQuandoNaoExisteMaisNoRestEQueNaoComecaram();
+                    ExcluirQuandoNaoExisteMaisNoRest();
                 }
                 return true;
             }
