@@ -192,10 +192,9 @@ namespace WelbeNoCadastros.Business.Service.EducAter.EducAterAcompanhamento.Educ
             //vendar qtd, vendapeso, vendarendimento, vendavalor
 
             bool[] campoprenchido_venda = new bool[4] { (instancia.vendaqtde ?? 0) != 0, (instancia.vendapesoindividualemkg ?? 0) != 0, (instancia.vendarendimentocarcaca ?? 0) != 0, (instancia.vendavalorunitario ?? 0) != 0 };
-            // Despite its name this is true when any sale field is filled; a partly filled sale
-            // then fails.
-            var qtdDeCampoFaltanteVenda = campoprenchido_venda.Any(c => c);
-            if (qtdDeCampoFaltanteVenda)
+            // A partly filled sale fails.
+            var isAlgumCampoPreenchidoVenda = campoprenchido_venda.Any(c => c);
+            if (isAlgumCampoPreenchidoVenda)
             {
                 if (!campoprenchido_venda.All(c => c))
                 {
@@ -205,8 +204,8 @@ namespace WelbeNoCadastros.Business.Service.EducAter.EducAterAcompanhamento.Educ
             }
             //compra e catitude/mes
             bool[] campoprenchido_compra_e_media = new bool[3] { (instancia.qtdecomprada ?? 0) != 0, (instancia.pesomediocompra ?? 0) != 0, (instancia.valormedioreaisporcabeca ?? 0) != 0 };
-            var qtdDeCampoFaltanteCompra_e_media = campoprenchido_compra_e_media.Any(c => c);
-            if (qtdDeCampoFaltanteCompra_e_media)
+            var isAlgumCampoPreenchidoCompra_e_media = campoprenchido_compra_e_media.Any(c => c);
+            if (isAlgumCampoPreenchidoCompra_e_media)
             {
                 if (!campoprenchido_compra_e_media.All(c => c))
                 {
@@ -216,8 +215,8 @@ namespace WelbeNoCadastros.Business.Service.EducAter.EducAterAcompanhamento.Educ
             }
             //saída
             bool[] campoprenchido_pesomediosaida = new bool[2] { instancia.qtdemovimentosaida != 0, (instancia.pesomediosaida ?? 0) != 0 };
-            var qtdDeCampoFaltante_pesomediosaida = campoprenchido_pesomediosaida.Any(c => c);
-            if (qtdDeCampoFaltante_pesomediosaida)
+            var isAlgumCampoPreenchido_pesomediosaida = campoprenchido_pesomediosaida.Any(c => c);
+            if (isAlgumCampoPreenchido_pesomediosaida)
             {
                 if (!campoprenchido_pesomediosaida.All(c => c))
                 {
@@ -247,16 +246,16 @@ namespace WelbeNoCadastros.Business.Service.EducAter.EducAterAcompanhamento.Educ
             }
 
             //calcular a quantidade atual menor que zeor
-            int aux1 = instancia.qtdemesanterior ?? 0;
-            int aux2 = instancia.qtdenascimento ?? 0;
-            int aux3 = instancia.qtdemorte ?? 0;
-            int aux4 = instancia.vendaqtde ?? 0;
-            int aux5 = instancia.qtdecomprada ?? 0;
-            int aux6 = instancia.qtdemovimentoentrada;
-            int aux7 = instancia.qtdemovimentosaida;
+            int qtdemesanterior = instancia.qtdemesanterior ?? 0;
+            int qtdenascimento = instancia.qtdenascimento ?? 0;
+            int qtdemorte = instancia.qtdemorte ?? 0;
+            int vendaqtde = instancia.vendaqtde ?? 0;
+            int qtdecomprada = instancia.qtdecomprada ?? 0;
+            int qtdemovimentoentrada = instancia.qtdemovimentoentrada;
+            int qtdemovimentosaida = instancia.qtdemovimentosaida;
             // Repeats the head-count formula from CalcularQtdeAtual on the current field values,
             // so a negative stock balance blocks completion.
-            int calculo = aux1 + aux2 - aux3 - aux4 + aux5 + aux6 - aux7;
+            int calculo = qtdemesanterior + qtdenascimento - qtdemorte - vendaqtde + qtdecomprada + qtdemovimentoentrada - qtdemovimentosaida;
             if (calculo < 0)
             {
                 instancia.iscadastrocompleto = false;
