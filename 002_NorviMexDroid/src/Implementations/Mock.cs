@@ -26,7 +26,7 @@ namespace NorviMex.Droid.Implementations
             returnLocation.Time = location.Timestamp.Ticks;
 
             // does the actual job for version JELLY_BEAN_MR2 or above
-            if ((((int)Build.VERSION.SdkInt) >= 18))
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.JellyBeanMr2)
             {
                 isMock = location.IsFromMockProvider;
             }

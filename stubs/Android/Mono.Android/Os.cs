@@ -16,6 +16,7 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
+        JellyBeanMr2 = 18,
         O = 26,
         OMr1 = 27
     }
