@@ -154,7 +154,7 @@ namespace NorviMex.ViewModels
         public override void OnNavigatedFrom(INavigationParameters parameters)
         {
             _acompanhamento.sistemaproducao = sistemaproducao;
-            _acompanhamento.isfazgestao = estudaSelected == null ? (bool?)null : estudaSelected == "SIM";
+            _acompanhamento.isfazgestao = estudaSelected == null ? null : estudaSelected == "SIM";
             _acompanhamento.tamanhototalpropriedade = tamanhototalpropriedade;
             _acompanhamento.areaprodutiva = areaprodutiva;
             _acompanhamento.coemensal = coemensal;

@@ -229,9 +229,7 @@ namespace NorviMex.ViewModels
             // weight, and the later months are then rolled forward from the qtdeatual that was
             // just saved.
             RecalcularQtdeAtualDaProximaCategoria(RepositoryWrapper, instancia);
-            // The cast requires qtdeatual to be non-null after CalcularTudo; a null value throws
-            // here, after the row and its header have already been saved.
-            RecalcularQtdeAtualDosProximosMesesDaMesmaCategoria(RepositoryWrapper, modelo.educturmapessoapropriedadeid, instancia.educdominioidcategoria, modelo.anomes, (int)instancia.qtdeatual);
+            RecalcularQtdeAtualDosProximosMesesDaMesmaCategoria(RepositoryWrapper, modelo.educturmapessoapropriedadeid, instancia.educdominioidcategoria, modelo.anomes, instancia.qtdeatual);
 
             // Identifies the programme and the record for the page being returned to.
             parameters.Add("Programa", "ACOMPANHAMENTO BOVINOCULTURA DE CORTE");
@@ -295,9 +293,7 @@ namespace NorviMex.ViewModels
 
                 var ESB = new EducAterAcompanhamentoBovinoculturaDeCorteProdutoService();
                 ESB.MontarParaSalvar(produtoDosOutrosMeses, false);
-                // The cast requires MontarParaSalvar to leave qtdeatual set. A null value stops
-                // the chain partway, and months already saved keep their new values.
-                qtdeatual = (int)produtoDosOutrosMeses.qtdeatual;
+                qtdeatual = produtoDosOutrosMeses.qtdeatual;
 
                 RepositoryWrapper.EducAterAcompanhamentoMaisInovacaoProdutoRepository.Alterar(produtoDosOutrosMeses);
             }

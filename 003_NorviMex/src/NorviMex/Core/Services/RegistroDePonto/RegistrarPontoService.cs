@@ -89,7 +89,7 @@ namespace NorviMex.Core.Services.RegistroDePonto
                 RegistrarPonto.SituacaoEventoEnum.ToString(),
                 usuarioId,
                 isFromMockProvider,
-                timestamp.HasValue ? timestamp.GetValueOrDefault().DateTime : (DateTime?)null,
+                timestamp.HasValue ? timestamp.GetValueOrDefault().DateTime : null,
                 altitude,
                 RegistrarPonto.LogPontoAtual);
         }

@@ -43,7 +43,7 @@ namespace WelbeNoCadastros.Business.Service.EducAter.EducAterAcompanhamento.Educ
         /// </summary>
         public decimal CalcularAreaNaoInovada(int educdominioidcategoria, int quantidade)
         {
-            decimal valor = (decimal)quantidade * (decimal)PesoReferencia(educdominioidcategoria);
+            decimal valor = (decimal)quantidade * PesoReferencia(educdominioidcategoria);
             return valor / 450;
         }
         /// <summary>
@@ -62,7 +62,7 @@ namespace WelbeNoCadastros.Business.Service.EducAter.EducAterAcompanhamento.Educ
             // Casting the first term to decimal makes the whole sum decimal, so the later division
             // by 450 keeps its fraction instead of truncating.
             decimal valor = (decimal)qtdeareainovada1 + qtdeareainovada2 + qtdeareainovada3 + qtdeareainovada4 + qtdeareainovada5 + qtdeareainovada6;
-            valor = valor * (decimal)PesoReferencia(educdominioidcategoria);
+            valor = valor * PesoReferencia(educdominioidcategoria);
             return valor / 450;
         }
         /// <summary>
