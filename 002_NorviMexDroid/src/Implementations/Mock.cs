@@ -9,21 +9,10 @@ namespace NorviMex.Droid.Implementations
 {
     public class Mock : IMockLocation
     {
-        /// <summary>
-        /// Copies the Xamarin.Essentials fields into a native Location; the mock flag itself is
-        /// read from the Xamarin.Essentials location.
-        /// </summary>
         public bool IsMockLocation(Location location)
         {
             bool isMock = false;
             Context context = Application.Context;
-            var returnLocation = new Android.Locations.Location("");
-            returnLocation.Latitude = location.Latitude;
-            returnLocation.Longitude = location.Longitude;
-            returnLocation.Accuracy = (float)location.Accuracy;
-            returnLocation.Altitude = (float)location.Altitude;
-            returnLocation.Speed = (float)location.Speed;
-            returnLocation.Time = location.Timestamp.Ticks;
 
             // does the actual job for version JELLY_BEAN_MR2 or above
             if (Build.VERSION.SdkInt >= BuildVersionCodes.JellyBeanMr2)

@@ -89,21 +89,6 @@ namespace Android.Locations
         public bool IsProviderEnabled(string provider) =>
             provider == GpsProvider && !string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GPS_POSITION"));
     }
-
-    public class Location
-    {
-        public Location(string provider) { Provider = provider; }
-
-        public string Provider { get; }
-        public double Latitude { get; set; }
-        public double Longitude { get; set; }
-        public float Accuracy { get; set; }
-        public double Altitude { get; set; }
-        public float Speed { get; set; }
-        public long Time { get; set; }
-        // Set only by a mock location provider; this phone has none.
-        public bool IsFromMockProvider { get; }
-    }
 }
 
 namespace Android.Graphics
