@@ -35,7 +35,7 @@ namespace NorviMex.ViewModels
         {
             // A zero id is taken as a record not yet stored, so it is inserted. Any other id is
             // updated.
-            if (Item.educturmadiagnosticohorticulturaopcaoid == 0)
+            if (Item.diagnosticohorticulturaopcaorespostaid == 0)
                 RepositoryWrapper.DiagnosticoHorticulturaOpcaoRespostaRepository.Incluir(Item);
             else
                 RepositoryWrapper.DiagnosticoHorticulturaOpcaoRespostaRepository.Alterar(Item);

@@ -23,10 +23,6 @@ namespace NorviMex.ViewModels
         
         public DiagHorticultura0303MercadoProcessamentoPageViewModel(INavigationService navigationService, IPageDialogService pageDialogService) : base(navigationService, pageDialogService)
         {
-            // Loaded once at construction. Every answer with code "ondevende" is taken, with no
-            // filter by diagnostic.
-            this.OpcoesOndeVende = RepositoryWrapper.DiagnosticoHorticulturaOpcaoRespostaRepository.ObterTodos()
-                .Where(c => c.codigopergunta == "ondevende").ToObservableCollection();
             OpcoesOndeVendeSelected = new DelegateCommand<educturmadiagnosticohorticulturaopcaoresposta>(LocalVendeCommand);
         }
 
@@ -41,7 +37,16 @@ namespace NorviMex.ViewModels
             // The list is re-read and reassigned so the view shows the stored state. Tapping the
             // same option twice restores it.
             this.OpcoesOndeVende = RepositoryWrapper.DiagnosticoHorticulturaOpcaoRespostaRepository.ObterTodos()
-                .Where(c => c.codigopergunta == "ondevende").ToObservableCollection();
+                .Where(c => c.diagnosticohorticulturaid == DiagnosticoHorticultura.diagnosticohorticulturaid && c.codigopergunta == "ondevende").ToObservableCollection();
+        }
+
+        public override void OnNavigatedTo(INavigationParameters parameters)
+        {
+            base.OnNavigatedTo(parameters);
+            // Loaded on arrival, once the diagnostic is known: only its answers with code
+            // "ondevende".
+            this.OpcoesOndeVende = RepositoryWrapper.DiagnosticoHorticulturaOpcaoRespostaRepository.ObterTodos()
+                .Where(c => c.diagnosticohorticulturaid == DiagnosticoHorticultura.diagnosticohorticulturaid && c.codigopergunta == "ondevende").ToObservableCollection();
         }
 
         public override void OnNavigatedFrom(INavigationParameters parameters)

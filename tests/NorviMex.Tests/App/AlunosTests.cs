@@ -53,6 +53,13 @@ namespace NorviMex.Tests.App
                 Assert.Equal(3, alunos.Count);
                 Assert.Equal(("CARLINHA", "52998224725", true), (alunos[2].nomesocial, alunos[2].cpfcnpj, alunos[2].isfinalizado));
                 Assert.Equal(3, t.ViewModel<ListaAlunosPageViewModel>().Alunos.Count);
+
+                // Not sent yet (the visit is open): the agenda's download keeps her.
+                t.Phone.Back();
+                t.Phone.Back();
+                t.Phone.Tap("refresh_branco.png");
+                Assert.Contains("Sucesso!: Operação realizada com sucesso!", t.Alertas);
+                Assert.Contains(t.Banco.EventoPessoaRepository.ObterTodos().ToList(), c => c.nome == "CARLA NUNES PRADO");
                 Assert.Empty(t.Phone.Errors);
             }
         }

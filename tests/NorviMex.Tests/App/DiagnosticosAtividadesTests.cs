@@ -132,6 +132,8 @@ namespace NorviMex.Tests.App
             using (var t = new Telefone())
             {
                 t.Entrar();
+                // Another property's diagnostic, stored first: its answers are not this one's.
+                t.Banco.DiagnosticoHorticulturaRepository.Iniciar(7001, 1);
                 var painel = AbrirPrograma(t, 7003);
                 var secoes = painel.Areas.Select(a => a.titulo).ToList();
                 Assert.Equal(8, secoes.Count);

@@ -37,11 +37,11 @@ namespace NorviMex.Core.Service.EducTurma.EducTurmaPreMatricula
 
         /// <summary>
         /// Local records whose student and class pair no longer appears on the server are marked
-        /// for deletion, whatever their finished or synchronized state.
+        /// for deletion, except finished ones still waiting to be sent.
         /// </summary>
         private List<int> MontaListaParaExclusaoQuandoNaoExisteMaisNoRest()
         {
-            return _alunosNoSqLite.Where(c => !_listaAlunosDoRestful.Any(x => x.pessoaidaluno == c.pessoaidaluno && x.educturmaid == c.educturmaid)).Select(c => c.eventopessoaid).ToList();
+            return _alunosNoSqLite.Where(c => !(c.isfinalizado && !c.issincronizado) && !_listaAlunosDoRestful.Any(x => x.pessoaidaluno == c.pessoaidaluno && x.educturmaid == c.educturmaid)).Select(c => c.eventopessoaid).ToList();
         }
 
         /// <summary>
