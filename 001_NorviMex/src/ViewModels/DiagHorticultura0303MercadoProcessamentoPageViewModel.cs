@@ -36,15 +36,21 @@ namespace NorviMex.ViewModels
             RepositoryWrapper.DiagnosticoHorticulturaOpcaoRespostaRepository.Alterar(educturmadiagnosticohorticulturaopcaoresposta);
             // The list is re-read and reassigned so the view shows the stored state. Tapping the
             // same option twice restores it.
-            this.OpcoesOndeVende = RepositoryWrapper.DiagnosticoHorticulturaOpcaoRespostaRepository.ObterTodos()
-                .Where(c => c.diagnosticohorticulturaid == DiagnosticoHorticultura.diagnosticohorticulturaid && c.codigopergunta == "ondevende").ToObservableCollection();
+            CarregarOpcoesOndeVende();
         }
 
         public override void OnNavigatedTo(INavigationParameters parameters)
         {
+            // Loaded on arrival, once the base has read the diagnostic.
             base.OnNavigatedTo(parameters);
-            // Loaded on arrival, once the diagnostic is known: only its answers with code
-            // "ondevende".
+            CarregarOpcoesOndeVende();
+        }
+
+        /// <summary>
+        /// Only this diagnostic's answers with code "ondevende".
+        /// </summary>
+        private void CarregarOpcoesOndeVende()
+        {
             this.OpcoesOndeVende = RepositoryWrapper.DiagnosticoHorticulturaOpcaoRespostaRepository.ObterTodos()
                 .Where(c => c.diagnosticohorticulturaid == DiagnosticoHorticultura.diagnosticohorticulturaid && c.codigopergunta == "ondevende").ToObservableCollection();
         }
